@@ -1,0 +1,11 @@
+using CalcManager;
+
+namespace HoroCalc202x
+{
+    /// <summary>
+    /// Holds nothing.
+    /// </summary>
+    class Globals
+    {
+    }
+}
