@@ -303,7 +303,7 @@ namespace HoroCalc202x
                     case 19:
                         return CalcManager.YoniGroup.Dog;
                     case 20:
-                        return CalcManager.YoniGroup.Mongoose;
+                        return CalcManager.YoniGroup.Monkey;
                     case 21:
                         return CalcManager.YoniGroup.Mongoose;
                     case 22:

@@ -251,7 +251,7 @@ namespace HoroCalc202x
 				return 0;
 			}
 			/// <summary>
-			/// Sun signs 10 to 12 and 1 to 4 give Uttarayan; signs 5 to 9 give DakshinaAyan.
+			/// Sun signs 10 to 12 and 1 to 3 give Uttarayan; signs 4 to 9 give DakshinaAyan.
 			/// </summary>
 			public SunAyan GetSunAyan()
 			{
@@ -260,7 +260,7 @@ namespace HoroCalc202x
 				{
 					return SunAyan.Uttarayan;
 				}
-				else if ((int)plSign >= 1 && (int)plSign <= 4)
+				else if ((int)plSign >= 1 && (int)plSign <= 3)
 				{
 					return SunAyan.Uttarayan;
 				}
@@ -334,7 +334,7 @@ namespace HoroCalc202x
 				}
 				if (IsPlanetMoolTrikona(planet))
 				{
-					_Rating = 2;
+					_Rating = _Rating + 2;
 				}
 				return _Rating;
 			}
@@ -615,7 +615,7 @@ namespace HoroCalc202x
 				return PlanetStrength.Normal;
 			}
 			/// <summary>
-			/// Membership is decided by IsPlanetInTrikha, not by the houses from GetTrikonas.
+			/// Membership is decided by IsPlanetInTrikona, the houses from GetTrikonas.
 			/// </summary>
 			public List<PlanetEnu> GetPlanetsInTrikona(bool IncludeUraNepPlu)
 			{
@@ -629,7 +629,7 @@ namespace HoroCalc202x
 
 				for (PlanetEnu pl = PlanetEnu.Sun; pl <= MaxPlanetValue; pl++)
 				{
-					if (IsPlanetInTrikha(pl))
+					if (IsPlanetInTrikona(pl))
 					{
 						_pls.Add(pl);
 					}
@@ -660,7 +660,7 @@ namespace HoroCalc202x
 				//Else Part Of Duration
 				double _hrsLeftForOtherPeriods = (24 - _babyborn * 8) / 8;
 				var _bt = CalcBase.BirthDetails.GetBirthDate();
-				double _bornTime = double.Parse(_bt.Hour.ToString() + "." + _bt.Minute.ToString());
+				double _bornTime = _bt.Hour + _bt.Minute / 60.0;
 				// Each period runs from its start to start plus span, both ends inclusive, so on a
 				// boundary the earlier period wins. Amrit is returned when no period matches.
 				for (int x = 1; x <= 16; x++)
@@ -687,7 +687,7 @@ namespace HoroCalc202x
 				//Else Part Of Duration
 				double _hrsLeftForOtherPeriods = (24 - _babyborn * 12) / 12;
 				var _bt = CalcBase.BirthDetails.GetBirthDate();
-				double _bornTime = double.Parse(_bt.Hour.ToString() + "." + _bt.Minute.ToString());
+				double _bornTime = _bt.Hour + _bt.Minute / 60.0;
 				for (int x = 1; x <= 24; x++)
 				{
 					var _periodName = Daily.GetHoraName(x, _bt.DayOfWeek);

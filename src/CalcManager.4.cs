@@ -104,7 +104,7 @@ namespace HoroCalc202x
             int Taraden = (int)nak2 - (int)nak1 + 1;
             // The count cycles through the nine taras. A remainder of 0 stands for the ninth,
             // ParamMitra. For nak1 = 1 and nak2 = 10 the count is 10, which becomes 1 (Janma).
-            Taraden = Taraden % 9;
+            Taraden = (Taraden + 27) % 9;
             if (Taraden == 0)
             {
                 Taraden = 9;
@@ -129,7 +129,7 @@ namespace HoroCalc202x
         {
             //Generate Tara
             int Taraden = (int)nak2 - (int)nak1 + 1;
-            Taraden = Taraden % 9;
+            Taraden = (Taraden + 27) % 9;
             if (Taraden == 0)
             {
                 Taraden = 9;
@@ -531,11 +531,8 @@ namespace HoroCalc202x
             //Multiply by 24
             double tempDou = (ghati * 24) / 60;
 
-            //Get whole number tempVal
-            double tempDou2 = Math.Truncate(tempDou);
-
-            //Return tempVal
-            return (tempDou2 + (tempDou - (tempDou2)) / 60);
+            //Return decimal hours
+            return tempDou;
         }
 
 
@@ -594,6 +591,7 @@ namespace HoroCalc202x
         /// </summary>
         public enum SthiraKarak
         {
+            None = 0,
             Father = 1,
             Intellect = 2,
             Spouse = 3,
@@ -611,6 +609,7 @@ namespace HoroCalc202x
         /// </summary>
         public enum PlanetRelationships
         {
+            Unknown = 0,
             /// <summary>
             /// For planets that are placed in same navamsa
             /// </summary>
@@ -1087,10 +1086,156 @@ namespace HoroCalc202x
             //Brahma Yoga,
             Brahma = 25,
             //Indra Yoga,
-            Indra = 27,
+            Indra = 26,
             //Vaidhriti Yoga
-            Vaidhriti = 28
+            Vaidhriti = 27
 
+        }
+        public enum House
+        {
+            First = 1,
+            Second = 2,
+            Third = 3,
+            Fourth = 4,
+            Fifth = 5,
+            Sixth = 6,
+            Seventh = 7,
+            Eighth = 8,
+            Ninth = 9,
+            Tenth = 10,
+            Eleventh = 11,
+            Twelfth = 12
+        }
+        public enum MarriageKutas
+        {
+            Varna = 1,
+            Vashya,
+            Tara,
+            Yoni,
+            GrahaMaitri,
+            Gana,
+            Rashi,
+            Nadi,
+            Rajju,
+            Mahendra,
+            StreeDeergh,
+            Vedha
+        }
+        /// <summary>
+        /// No member at 0: default(Direction) stands for "none".
+        /// </summary>
+        public enum Direction
+        {
+            East = 1,
+            West,
+            North,
+            South,
+            NorthEast,
+            NorthWest,
+            SouthEast,
+            SouthWest,
+            Middle
+        }
+        public enum Manglik
+        {
+            NotPresent,
+            Present,
+            Cancelled
+        }
+        public enum CalculationMode
+        {
+            North = 1,
+            South
+        }
+        public enum Nadi
+        {
+            None = 0,
+            Aadi,
+            Madhya,
+            Anta
+        }
+        public enum Gana
+        {
+            Deva = 1,
+            Manushya,
+            Rakshasha
+        }
+        /// <summary>
+        /// In nakshatra order 1..27; no member at 0.
+        /// </summary>
+        public enum FirstLetters
+        {
+            Chu = 1, Li, Aa, O, Vay, Koo, Kay, Hoo, Dee, Maa, Mo, Tay, Pu, Pay, Ru, Thee, Naa, No, Yay, Bu, Bay, Ju, Go, Saa, Say, Du, De
+        }
+        public enum DirRetro
+        {
+            Direct = 1,
+            Retrograde
+        }
+        public enum Chogadia
+        {
+            Amrit = 1,
+            Shubh,
+            Labh,
+            Char,
+            Udveg,
+            Kaal,
+            Rog
+        }
+        /// <summary>
+        /// In weekday order, so a DayOfWeek plus 1 gives its lord.
+        /// </summary>
+        public enum Hora
+        {
+            Sun = 1,
+            Moon,
+            Mars,
+            Mercury,
+            Jupiter,
+            Venus,
+            Saturn
+        }
+        public enum Baana
+        {
+            None = 0,
+            Agni,
+            Chora,
+            Mrityu,
+            Nripa,
+            Roga
+        }
+        public enum AspectDegree
+        {
+            None = 0,
+            BiQuintile,
+            Conjunction,
+            Opposition,
+            Quincunx,
+            Quintile,
+            SemiSextile,
+            SemiSquare,
+            Sesquiquadrate,
+            Sextile,
+            Square,
+            Trine
+        }
+        public enum HouseTypes
+        {
+            Angle = 1,
+            Succedent,
+            Cadent
+        }
+        public enum Gender
+        {
+            Male = 1,
+            Female,
+            Neutral
+        }
+        public enum DeclinationClass
+        {
+            Zero,
+            North,
+            South
         }
     }
 

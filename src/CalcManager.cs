@@ -379,7 +379,7 @@ namespace HoroCalc202x
                     else if (tNaks == Nakshatras.Uttarashada)
                     {
                         addVal = 10.000000000000000;
-                        nakVal -= 276.66666666670000;
+                        nakVal -= 266.66666666670000;
                     }
                     else if (tNaks == Nakshatras.Shravana)
                     {
@@ -469,7 +469,7 @@ namespace HoroCalc202x
                     return PlanetPlacementState.InFriendHouse;
                 else if (IsPlanetInEnemyHouse(Pl, GetPlanetSign(Pl)))
                     return PlanetPlacementState.InEnemyHouse;
-                else if (IsPlanetInNeutralSign(Pl, GetPlanetSign(PlanetEnu.Pluto)))
+                else if (IsPlanetInNeutralSign(Pl, GetPlanetSign(Pl)))
                     return PlanetPlacementState.Neutral;
                 else
                     return PlanetPlacementState.Normal;

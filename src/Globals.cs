@@ -1,4 +1,4 @@
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 
 namespace HoroCalc202x
 {

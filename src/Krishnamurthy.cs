@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 using System.Reflection;
 using System.IO;
 using System.Xml.Linq;
@@ -29,8 +29,8 @@ namespace HoroCalc202x
                 // recalculated on every read.
                 if (_ParsFortuna == 0)
                 {
-                    // Moon minus Sun plus the ayanamsa value, wrapped into 0..360.
-                    _ParsFortuna = Functions.Expunger360<double>(Basics.GetPlanetPos(PlanetEnu.Moon) - Basics.GetPlanetPos(PlanetEnu.Sun) + Basics.GetPlanetPos(PlanetEnu.Ayanamsh));
+                    // Moon minus Sun plus the Ascendant, wrapped into 0..360.
+                    _ParsFortuna = Functions.Expunger360<double>(Basics.GetPlanetPos(PlanetEnu.Moon) - Basics.GetPlanetPos(PlanetEnu.Sun) + Basics.GetPlanetPos(PlanetEnu.Ascendant));
                 }
                 return _ParsFortuna;
             }
@@ -41,7 +41,7 @@ namespace HoroCalc202x
         /// </summary>
         public PlanetEnu GetSubLord(double longi)
         {
-            Nakshatras nakshatra = BasicAstroFactors.GetNakshatra(longi);
+            Nakshatras nakshatra = Functions.GetNakshatra(longi);
             PlanetEnu nakLord = Basics.GetNakshatraLord(nakshatra);
             // Offset within the 13°20' nakshatra, e.g. 20° gives 6.667.
             double expungedLongi = Functions.ExpungeCustom(longi, 13.333333333333334);
@@ -69,7 +69,7 @@ namespace HoroCalc202x
         /// </summary>
         public PlanetEnu GetSubSubLord(double longi)
         {
-            Nakshatras nakshatra = BasicAstroFactors.GetNakshatra(longi);
+            Nakshatras nakshatra = Functions.GetNakshatra(longi);
             PlanetEnu nakLord = Basics.GetNakshatraLord(nakshatra);
             double expungedLongi = Functions.ExpungeCustom(longi, 13.333333333333334);
 
@@ -131,15 +131,19 @@ namespace HoroCalc202x
             {
                 return 210;
             }
+            else if (sub == 189)
+            {
+                return 270;
+            }
             else if (sub == 229)
             {
-                return 300;
+                return 330;
             } 
             else if (sub > 228)
             {
                 sub -= 6;
             }
-            else if (sub >= 188)
+            else if (sub > 188)
             {
                 sub -= 5;
             }
@@ -147,15 +151,15 @@ namespace HoroCalc202x
             {
                 sub -= 4;
             }
-            else if (sub >= 105)
+            else if (sub > 105)
             {
                 sub -= 3;
             }
-            else if (sub >= 62)
+            else if (sub > 62)
             {
                 sub -= 2;
             }
-            else if (sub >= 22)
+            else if (sub > 22)
             {
                 sub -= 1;
             }

@@ -1,4 +1,4 @@
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,11 +102,9 @@ namespace HoroCalc202x
             // navamsha test counts from the ascendant and not from the Moon.
             Sign moonNavamshaRashi = basic.GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Ascendant);
             PlanetEnu marsPlanet = PlanetEnu.Mars;
-            // The navamsha count is built from the absolute difference of the two sign values plus
-            // one, then passed through Functions.Expunger12. Because of Math.Abs the count is the
-            // same whichever of the two signs comes first, so it is not a forward count from the
-            // ascendant's navamsha sign.
-            int count=(int)Functions.Expunger12((int)Math.Abs(basic.GetSodashVargaRashi(Shodashvarga.Navamsha,marsPlanet)-moonNavamshaRashi)+1);
+            // The navamsha count runs forward from the ascendant's navamsha sign to Mars's, wrapped
+            // by Functions.Expunger12.
+            int count=(int)Functions.Expunger12((int)(basic.GetSodashVargaRashi(Shodashvarga.Navamsha,marsPlanet)-moonNavamshaRashi)+1);
             // North and South differ only in the first entry of the house list: North uses 1, 4,
             // 7, 8, 12 and South uses 2, 4, 7, 8, 12. Any other mode falls through and returns
             // false.

@@ -882,7 +882,7 @@ namespace HoroCalc202x
                 2,
                 2,
                 2,
-                4,
+                2,
                 4,
                 2
             },
@@ -1009,7 +1009,7 @@ namespace HoroCalc202x
                 5.0,
                 3.0,
                 0.5,
-                0.5,
+                5.0,
                 0.5
             },
             new List<double>
@@ -1330,15 +1330,15 @@ namespace HoroCalc202x
             {
                 7,
                 0,
-                7,
-                7,
-                0,
-                0,
-                7,
-                0,
                 0,
                 7,
                 7,
+                0,
+                7,
+                0,
+                7,
+                7,
+                0,
                 0
             },
             new List<int>
@@ -1414,7 +1414,7 @@ namespace HoroCalc202x
                 7,
                 7,
                 0,
-                0
+                7
             }
         };
             public Rasi(CalcManager.BasicAstroFactors boyPl, CalcManager.BasicAstroFactors girlPl)

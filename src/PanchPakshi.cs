@@ -1,6 +1,6 @@
 namespace HoroCalc202x
 {
-	using CalcManager;
+	using static HoroCalc202x.CalcManager;
 	using System;
 	using System.Collections.Generic;
 
@@ -776,7 +776,7 @@ namespace HoroCalc202x
 				// Day entries come first, then night ones, so Activities has ten entries in time
 				// order. Both calls assign Ruling and Immune.
 				Activities.AddRange(GetDayActivities(sunRise1, sunset, sunRise2, moon, weekday, bird, Yamas));
-				Activities.AddRange(GetNightActivities(sunRise1, sunset, sunRise2, moon, weekday, bird, Yamas));
+				Activities.AddRange(GetNightActivities(sunRise1, sunset, sunRise2, moon, weekday, bird, Yamas.GetRange(YAMASINDINA, YAMASINDINA)));
 			}
 
 			/// <summary>

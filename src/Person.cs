@@ -1,5 +1,5 @@
 using Calculator202x;
-using Calculator202x.Calculator.Calculation;
+using static Calculator202x.Calculator.Calculation;
 
 namespace HoroCalc202x
 {

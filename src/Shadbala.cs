@@ -3,7 +3,7 @@ namespace HoroCalc202x
 
     using System;
     using System.Collections.Generic;
-    using CalcManager;
+    using static HoroCalc202x.CalcManager;
 
 
     public class Shadbala
@@ -823,7 +823,7 @@ namespace HoroCalc202x
             if (long_per == 75.83333333333333)
             {
                 addDate = 0.0;
-                time = birthDate.Hour + birthDate.Minute / 100.0;
+                time = Functions.DegToDec(birthDate.Hour + birthDate.Minute / 100.0);
             }
             else if (long_per > 75.83333333333333)
             {
@@ -1115,8 +1115,8 @@ namespace HoroCalc202x
 
         /// <summary>
         /// asu is the Moon's distance ahead of the Sun in 0..360. At 90, Moon, Mercury, Jupiter and
-        /// Venus get 30 and the rest get 60 - 30 = 30. At 270, the first group gets 270/3 - 60 =
-        /// 30.
+        /// Venus get 30 and the rest get 60 - 30 = 30. At 270, the first group gets 60 - (270/3 - 60)
+        /// = 30.
         /// </summary>
         private double ComputeKaalaPaksha(PlanetEnu pl)
         {
@@ -1147,9 +1147,9 @@ namespace HoroCalc202x
             else if (asu > 180 && asu < 360)
             {
                 if (pl == PlanetEnu.Moon || pl == PlanetEnu.Mercury || pl == PlanetEnu.Jupiter || pl == PlanetEnu.Venus)
-                    retVal = (asu / 3) - 60;
-                else
                     retVal = 60 - (asu / 3 - 60);
+                else
+                    retVal = (asu / 3) - 60;
             }
             return Math.Round(retVal, 2);
         }
@@ -1478,7 +1478,7 @@ namespace HoroCalc202x
             }
             // The own-sign check wins over any relationship score. An unrecognised relationship
             // leaves rel at 0 and scores as neutral, 7.5.
-            if (Basics.GetPlanetOwnSigns(pl).Contains(currentVargaSign))
+            if (Basics.GetPlanetOwnedSigns(pl).Contains(currentVargaSign))
             {
                 result += 30;
             }
@@ -1522,7 +1522,7 @@ namespace HoroCalc202x
         }
         /// <summary>
         /// A planet scores 15 only when its degree within the sign falls in its gender's third:
-        /// 0..10 for male, 10..20 for female and 20..30 for neutral.
+        /// 0..10 for male, 10..20 for neutral and 20..30 for female.
         /// </summary>
         private double ComputeDrekkana(PlanetEnu pl)
         {
@@ -1537,14 +1537,14 @@ namespace HoroCalc202x
             }
             else if (Basics.GetPlanetGender(pl) == CalcManager.Gender.Female)
             {
-                if (kshm >= 10 && kshm < 20)
+                if (kshm >= 20 && kshm < 30)
                 {
                     res = 15;
                 }
             }
             else if (Basics.GetPlanetGender(pl) == CalcManager.Gender.Neutral)
             {
-                if (kshm >= 20 && kshm < 30)
+                if (kshm >= 10 && kshm < 20)
                 {
                     res = 15;
                 }

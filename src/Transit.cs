@@ -1,10 +1,11 @@
 using System;
 using Calculator202x;
 using Calculator202x.Calculator;
-using CalcManager;
 
 namespace HoroCalc202x
 {
+    using static HoroCalc202x.CalcManager;
+
     /// <summary>
     /// Searches for the chart time at which one planet, or the ascendant, reaches a wanted
     /// longitude by repeatedly shifting a copy of the chart's time and recalculating it. The base

@@ -1,5 +1,4 @@
 using Calculator202x.Calculator;
-using CalcManager;
 using static HoroCalc202x.Dashas.Yogini;
 using System;
 using System.Collections.Generic;
@@ -7,6 +6,8 @@ using System.Linq;
 
 namespace HoroCalc202x
 {
+    using static HoroCalc202x.CalcManager;
+
     /// <summary>
     /// Yearly return chart for a given year after birth, with the year's sub-periods under the
     /// Vimshottari, Yogini and Patyayini systems.
@@ -141,17 +142,17 @@ namespace HoroCalc202x
             new List<int>(){1, 1, 47, 16},
             new List<int>(){2, 7, 56, 25},
             new List<int>(){3, 14, 5, 35},
-            new List<int>(){4, 20, 40, 45},
+            new List<int>(){4, 20, 14, 45},
             new List<int>(){6, 2, 23, 55},
             new List<int>(){0, 8, 33, 5},
             new List<int>(){1, 14, 42, 14},
             new List<int>(){2, 20, 51, 24},
             new List<int>(){4, 3, 0, 34},
             new List<int>(){5, 9, 9, 43},
-            new List<int>(){0, 8, 33, 5},
-            new List<int>(){1, 14, 42, 14},
-            new List<int>(){2, 20, 51, 24},
-            new List<int>(){4, 3, 0, 34},
+            new List<int>(){6, 15, 18, 53},
+            new List<int>(){0, 21, 28, 3},
+            new List<int>(){2, 3, 37, 13},
+            new List<int>(){3, 9, 46, 23},
             new List<int>(){4, 15, 55, 32},
             new List<int>(){5, 22, 4, 42},
             new List<int>(){0, 4, 13, 51},
@@ -225,8 +226,7 @@ namespace HoroCalc202x
             var TempList = new MuddaStru();
 
             var MuddaSet = 0;
-            // The −2 aligns the 1-based star and year counts before reducing to 1 to 9.
-            int FirstStarStart = (int)Functions.Expunger(((int)BasicsBirth.Nakshatra + VarshaYear - 2), 9);
+            int FirstStarStart = (int)Functions.Expunger(((int)BasicsBirth.Nakshatra + VarshaYear), 9);
 
             PlanetEnu pl;
             double dob;

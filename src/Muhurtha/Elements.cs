@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 
 namespace HoroCalc202x.Muhurtha
 {
@@ -126,10 +126,10 @@ namespace HoroCalc202x.Muhurtha
             public MoonStrength(BasicAstroFactors muhurtha, BasicAstroFactors birth)
             {
                 DEFSCORE = 15;
-                // GetHouseCount receives the Moon's house in the natal chart first and the Moon's
-                // house at the moment second, so swapping the arguments changes which house is
+                // GetHouseCount receives the Moon's sign in the natal chart first and the Moon's
+                // sign at the moment second, so swapping the arguments changes which house is
                 // counted.
-                int hc = Functions.GetHouseCount((int)birth.GetPlanetHouse(PlanetEnu.Moon), (int)muhurtha.GetPlanetHouse(PlanetEnu.Moon));
+                int hc = Functions.GetHouseCount((int)birth.GetPlanetSign(PlanetEnu.Moon), (int)muhurtha.GetPlanetSign(PlanetEnu.Moon));
                 switch (hc)
                 {
                     case 4:
@@ -956,9 +956,9 @@ namespace HoroCalc202x.Muhurtha
                     hc = (Sun - Moon) + 1;
                 }
 
-                // Only houses 1, 3, 6 and 10 score. In every other case Score stays 0,
+                // Only houses 3, 6, 10 and 11 score. In every other case Score stays 0,
                 // ConditionMet stays false and ResultID stays null.
-                if (hc == 1 || hc == 3 || hc == 6 || hc == 10)
+                if (hc == 11 || hc == 3 || hc == 6 || hc == 10)
                 {
                     ResultID = "GOOD";
                     Score = DEFSCORE;

@@ -151,7 +151,7 @@ namespace HoroCalc202x.Muhurtha
                 }
                 if (moon == CalcManager.Nakshatras.UttaraPhalguni)
                 {
-                    if ((sun == CalcManager.Nakshatras.Kruttika) || (sun == CalcManager.Nakshatras.Ardra)||(sun == CalcManager.Nakshatras.PurvaPhalguni)||(sun == CalcManager.Nakshatras.UttaraPhalguni)||(sun == CalcManager.Nakshatras.Vishaka)||(sun == CalcManager.Nakshatras.PurvaBhadrapad))
+                    if ((sun == CalcManager.Nakshatras.Kruttika) || (sun == CalcManager.Nakshatras.Ardra)||(sun == CalcManager.Nakshatras.PurvaPhalguni)||(sun == CalcManager.Nakshatras.UttaraBhadrapad)||(sun == CalcManager.Nakshatras.Vishaka)||(sun == CalcManager.Nakshatras.PurvaBhadrapad))
                     {
                         isCondMet = true;
 
@@ -361,10 +361,10 @@ namespace HoroCalc202x.Muhurtha
             public Jamitra(CalcManager.BasicAstroFactors muhurtha)
             {
                 DEFSCORE = -5;
-                // The house is taken from the Moon's house plus 8, reduced by ExpungeCustom with
+                // The house is taken from the Moon's house plus 6, reduced by ExpungeCustom with
                 // 12, so it stays inside the twelve houses. It is then cast back to House, so the
                 // result must be a valid House value.
-                CalcManager.House seventhFrmMoon = (CalcManager.House)Functions.ExpungeCustom((int)muhurtha.GetPlanetHouse(CalcManager.PlanetEnu.Moon) + 8, 12);
+                CalcManager.House seventhFrmMoon = (CalcManager.House)Functions.ExpungeCustom((int)muhurtha.GetPlanetHouse(CalcManager.PlanetEnu.Moon) + 6, 12);
                 for (CalcManager.PlanetEnu i = CalcManager.PlanetEnu.Sun; i <= CalcManager.PlanetEnu.Ketu; i++)
                 {
                     CalcManager.House h = muhurtha.GetPlanetHouse(i);

@@ -1,4 +1,4 @@
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using CalcManager;
+using static HoroCalc202x.CalcManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -327,7 +327,7 @@ namespace HoroCalc202x.Muhurtha
                 if (Day == DayOfWeek.Sunday)
                 {
                     if (new List<Nakshatras>() { Nakshatras.Hasta, Nakshatras.Mool, Nakshatras.UttaraPhalguni,
-                            Nakshatras.Uttarashada, Nakshatras.UttaraBhadrapad, Nakshatras.Pushya, Nakshatras.Ashlesha }.Contains(Nakshatra))
+                            Nakshatras.Uttarashada, Nakshatras.UttaraBhadrapad, Nakshatras.Pushya, Nakshatras.Ashwini }.Contains(Nakshatra))
                     {
                         return true;
                     }
@@ -631,7 +631,7 @@ namespace HoroCalc202x.Muhurtha
                 if ((Basics.TithiNum == 1 && (lagna == Sign.Libra || lagna == Sign.Capricorn)) ||
                     (Basics.TithiNum == 3 && (lagna == Sign.Leo || lagna == Sign.Capricorn)) ||
                     (Basics.TithiNum == 5 && (lagna == Sign.Gemini || lagna == Sign.Virgo)) ||
-                    (Basics.TithiNum == 7 && (lagna == Sign.Sagittarius || lagna == Sign.Pisces)) ||
+                    (Basics.TithiNum == 7 && (lagna == Sign.Sagittarius || lagna == Sign.Cancer)) ||
                     (Basics.TithiNum == 9 && (lagna == Sign.Cancer || lagna == Sign.Leo)) ||
                     (Basics.TithiNum == 11 && (lagna == Sign.Sagittarius || lagna == Sign.Pisces)) ||
                     (Basics.TithiNum == 13 && (lagna == Sign.Taurus || lagna == Sign.Pisces)))

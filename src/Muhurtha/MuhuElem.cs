@@ -1,0 +1,56 @@
+namespace HoroCalc202x.Muhurtha
+{
+    /// <summary>
+    /// The electional factors an ElementScore can stand for.
+    /// </summary>
+    public enum MuhuElem
+    {
+        Bhadra,
+        BhadraBad,
+        DagdhaTithi,
+        Day,
+        DishaShulaDay,
+        EarthSleeping,
+        EkargalDosha,
+        HariShayan,
+        JamitraDosha,
+        JupVenCombus,
+        JupiterInCapricorn,
+        JupiterTransit,
+        KetuTransit,
+        KharMaas,
+        KrantiSamyam,
+        Lagna,
+        LagnaShuddhi,
+        LattaDosh,
+        MarsTransit,
+        MarsTransitGirl,
+        MercuryTransit,
+        MonthSolar,
+        MoonGoodForJourney,
+        MoonStrength,
+        MoonTransit,
+        MrityuPanchakDosha,
+        Nakshatra,
+        NakshatraShula,
+        PattaDosh,
+        RahuMukh,
+        RahuTransit,
+        SaturnTransit,
+        SunTransit,
+        TaraStrength,
+        Tithi,
+        TriBalaShuddhiBoy,
+        TriBalaShuddhiGirl,
+        UpagrahaDosha,
+        Uttarayan,
+        VedhaDosha,
+        VenusTransit,
+        VenusTransitBoy,
+        VishGhatiDay,
+        VishGhatiTithi,
+        VishwaBala,
+        YoginiNivas,
+        YutiDosha
+    }
+}
