@@ -223,7 +223,7 @@ namespace HoroCalc202x
         /// <summary>
         /// Vimshottari dasha years per planet; they total 120, which scales sub sizes.
         /// </summary>
-        struct PlanetData
+        internal struct PlanetData
         {
             /// <summary>
             /// Ketu and Mars share 7, so the constant values cannot identify a planet.
