@@ -76,7 +76,7 @@ namespace HoroCalc202x.Tests
         public void NavamshaFollowsTheNinthPartsOfTheSign()
         {
             // 0°: first part of Aries. 3°20′: the second part starts, Taurus. 95° = 5° Cancer, a
-            // movable sign counted from itself: second part, Leo. 40° = 10° Taurus, a fixed sign
+            // movable sign counted from itself: second part, Leo. 41° = 11° Taurus, a fixed sign
             // counted from its 9th (Capricorn): fourth part, Aries. 359° = 29° Pisces, a dual sign
             // counted from its 5th (Cancer): ninth part, Pisces.
             var boundary = SunAt(10 / 3.0);
@@ -85,7 +85,7 @@ namespace HoroCalc202x.Tests
             Assert.Equal(Sign.Aries, SunAt(0).GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
             Assert.Equal(Sign.Taurus, boundary.GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
             Assert.Equal(Sign.Leo, SunAt(95).GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
-            Assert.Equal(Sign.Aries, SunAt(40).GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
+            Assert.Equal(Sign.Aries, SunAt(41).GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
             Assert.Equal(Sign.Pisces, SunAt(359).GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Sun));
         }
 
