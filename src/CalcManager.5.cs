@@ -209,14 +209,14 @@ namespace HoroCalc202x
             /// </summary>
             public double GetDayDuration()
             {
-                return MinutesToHMM(GetDayMinutes());
+                return Functions.DecFractToDeg(GetDayMinutes() / 60.0);
             }
             /// <summary>
             /// The rest of the 24 hours, as h.mm.
             /// </summary>
             public double GetNightDuration()
             {
-                return MinutesToHMM(1440 - GetDayMinutes());
+                return Functions.DecFractToDeg((1440 - GetDayMinutes()) / 60.0);
             }
             /// <summary>
             /// Local mean time against zone time, as non-negative m.ss (21 min 12 s gives 21.12):
@@ -226,8 +226,7 @@ namespace HoroCalc202x
             {
                 double lon = CalcBase.BirthDetails.LongDeg + CalcBase.BirthDetails.LongMT / 60.0;
                 double minutes = Math.Abs(lon - 15 * CalcBase.BirthDetails.TimeZone) * 4;
-                int s = (int)Math.Round(minutes * 60);
-                return s / 60 + (s % 60) / 100.0;
+                return Functions.DecFractToDeg(Math.Round(minutes * 60) / 60);
             }
             /// <summary>
             /// The lord of the weekday, Sunday the Sun to Saturday Saturn.
@@ -739,10 +738,6 @@ namespace HoroCalc202x
             {
                 a = a - 360 * Math.Floor(a / 360);
                 return a >= 360 ? 0 : a;
-            }
-            private static double MinutesToHMM(int m)
-            {
-                return m / 60 + (m % 60) / 100.0;
             }
             private int GetDayMinutes()
             {
