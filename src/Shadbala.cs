@@ -951,8 +951,7 @@ namespace HoroCalc202x
             if (isReApp)
             {
                 // q1 and q2 sum the same components for both planets, except ayana and war
-                // strength. The result is q1 itself shifted by |q1 - q2| / bimba, so it is not a
-                // small correction.
+                // strength. The result is only the correction |q1 - q2| / bimba.
                 q1 = kaala.Natonnat + kaala.Paksha + kaala.Tribhag + kaala.Varsha + kaala.Maasa + kaala.Vaara + kaala.Hora + ComputeSthana(pl).Total + ComputeDig(pl);
                 q2 = ComputeKaalaNatonnat(pll) + ComputeKaalaPaksha(pll) + ComputeKaalaTribhag(pll) + ComputeKaalaVarsha(pll) + ComputeKaalaMaasa(pll) + ComputeKaalaVaara(pll) + ComputeKaalaHora(pll) + ComputeSthana(pll).Total + ComputeDig(pll);
 
@@ -961,11 +960,11 @@ namespace HoroCalc202x
 
                 if (pos < pos2)
                 {
-                    diff = q1 + (Math.Abs(q1 - q2) / GetBimbaPariman(pl));
+                    diff = Math.Abs(q1 - q2) / GetBimbaPariman(pl);
                 }
                 else
                 {
-                    diff = q1 - (Math.Abs(q1 - q2) / GetBimbaPariman(pl));
+                    diff = -(Math.Abs(q1 - q2) / GetBimbaPariman(pl));
                 }
                 return diff;
             }
@@ -1216,7 +1215,7 @@ namespace HoroCalc202x
             double gatyaParaam = birthDate.Hour + birthDate.Minute / 100.0;
 
             ruler = Basics.GetWeekdayLord(birthDate.DayOfWeek);                        //counted from sunrisetime(gatyaPras),
-            depart = ((Functions.MinToDec(gatyaPras) + 24 - gatyaPras) / 24);          //so counted gatyaPras correction.  
+            depart = ((Functions.MinToDec(gatyaPras) + 24 * 60 - Functions.MinToDec(gatyaPras)) / 24);          //so counted gatyaPras correction.  
             hora = (int)Math.Floor((Functions.MinToDec(gatyaParaam) - Functions.MinToDec(gatyaPras)) / depart) + 1;
             hora = (int)Functions.Expunger<int>(hora, 7);
             for (int i = 1; i <= 7; i++)

@@ -20,7 +20,7 @@ namespace HoroCalc202x
 
         #region ctors
         /// <summary>
-        /// The return chart is built immediately, so the year must be a valid index into Dhruvanka.
+        /// The return chart is built immediately, so the year must be 0 to Dhruvanka's row count.
         /// </summary>
         public Varshafala(BasicAstroFactors basicsBirth, int varshaYear)
         {
@@ -84,8 +84,9 @@ namespace HoroCalc202x
         #endregion
         #region variables
         /// <summary>
-        /// Offset added to the birthday per year, as days, hours, minutes and seconds for the
-        /// TimeSpan ctor. The row index is the year, so there are 100 rows covering years 0 to 99.
+        /// Offset of the sidereal years over whole weeks, as weekdays, hours, minutes and seconds
+        /// for the TimeSpan ctor. Row 0 holds one year, row N the offset of N + 1 years, so the
+        /// 100 rows cover years 1 to 100.
         /// </summary>
         List<List<int>> Dhruvanka = new List<List<int>>()
         {
@@ -203,9 +204,15 @@ namespace HoroCalc202x
             var VarshaYear = this.VarshaYear;
             
             var Dobj = BDS.GetBirthDate();
-            Dobj = Dobj.AddYears(VarshaYear);
-            // The return moment is the birthday anniversary plus that year's offset.
-            Dobj = Dobj.Add(new TimeSpan(Dhruvanka[VarshaYear][0], Dhruvanka[VarshaYear][1], Dhruvanka[VarshaYear][2], Dhruvanka[VarshaYear][3]));
+            var Anniversary = Dobj.AddYears(VarshaYear);
+            // The return moment is 52 weeks a year plus the offset of the completed years, moved
+            // by whole weeks to the one nearest the anniversary.
+            Dobj = Dobj.AddDays(364 * VarshaYear);
+            if (VarshaYear > 0)
+            {
+                Dobj = Dobj.Add(new TimeSpan(Dhruvanka[VarshaYear - 1][0], Dhruvanka[VarshaYear - 1][1], Dhruvanka[VarshaYear - 1][2], Dhruvanka[VarshaYear - 1][3]));
+            }
+            Dobj = Dobj.AddDays(7 * Math.Round((Anniversary - Dobj).TotalDays / 7));
             BDS.SetBirthDate(Dobj);
 
 

@@ -73,6 +73,30 @@ namespace HoroCalc202x.Tests
         }
 
         [Fact]
+        public void ShadbalaHoraGoesToTheLordOfTheBirthHora()
+        {
+            // Friday, sunrise 06:55 in Sydney: 14:00 is in the 8th hora, Venus's.
+            var s = new Shadbala(Charts.Make(new DateTime(2001, 7, 20, 14, 0, 0), 10, -33.8688, 151.2093));
+            s.Compute();
+
+            foreach (var p in Enumerable.Range((int)PlanetEnu.Sun, 7).Select(i => (PlanetEnu)i))
+                Assert.Equal(p == PlanetEnu.Venus ? 60 : 0, s.GetKaala(p).Hora);
+        }
+
+        [Fact]
+        public void PlanetaryWarIsASmallCorrectionOfOppositeSigns()
+        {
+            // Jupiter and Saturn 0.015° apart.
+            var s = new Shadbala(Charts.Make(new DateTime(2020, 12, 21, 18, 0, 0), 5.5, 28.6139, 77.2090));
+            s.Compute();
+
+            double jupiter = s.GetKaala(PlanetEnu.Jupiter).Yuddha, saturn = s.GetKaala(PlanetEnu.Saturn).Yuddha;
+            Assert.True(jupiter * saturn < 0);
+            Assert.InRange(Math.Abs(jupiter), 0, 60);
+            Assert.InRange(Math.Abs(saturn), 0, 60);
+        }
+
+        [Fact]
         public void NavamshaFollowsTheNinthPartsOfTheSign()
         {
             // 0°: first part of Aries. 3°20′: the second part starts, Taurus. 95° = 5° Cancer, a

@@ -12,12 +12,14 @@ namespace HoroCalc202x.Tests
         public void VarshaphalaGivesTheYearChartAndItsPeriods()
         {
             var basics = Charts.Mumbai1990();
-            var varsha = new Varshafala(basics, 10);
+            var varsha = new Varshafala(basics, 36);
 
+            // The year chart is the solar return nearest the anniversary; year 0 is the birth.
             DateTime birth = basics.CalcBase.BirthDetails.GetBirthDate();
             DateTime start = varsha.BasicsVarsha.CalcBase.BirthDetails.GetBirthDate();
-            double daysAfter = (start - birth.AddYears(10)).TotalDays;
-            Assert.InRange(daysAfter, 0, 7);
+            Assert.InRange((start - birth.AddYears(36)).TotalDays, -4, 4);
+            Assert.InRange(Functions.Expunger360(varsha.BasicsVarsha.GetPlanetPos(PlanetEnu.Sun) - basics.GetPlanetPos(PlanetEnu.Sun) + 180) - 180, -0.05, 0.05);
+            Assert.Equal(birth, new Varshafala(basics, 0).BasicsVarsha.CalcBase.BirthDetails.GetBirthDate());
 
             var mudda = varsha.GetMuddaVimShot();
             Assert.Equal(9, mudda.Count);
