@@ -1215,7 +1215,7 @@ namespace HoroCalc202x
             double gatyaParaam = birthDate.Hour + birthDate.Minute / 100.0;
 
             ruler = Basics.GetWeekdayLord(birthDate.DayOfWeek);                        //counted from sunrisetime(gatyaPras),
-            depart = ((Functions.MinToDec(gatyaPras) + 24 * 60 - Functions.MinToDec(gatyaPras)) / 24);          //so counted gatyaPras correction.  
+            depart = 24 * 60 / 24;                                                      //so one hora is 60 minutes past gatyaPras.
             hora = (int)Math.Floor((Functions.MinToDec(gatyaParaam) - Functions.MinToDec(gatyaPras)) / depart) + 1;
             hora = (int)Functions.Expunger<int>(hora, 7);
             for (int i = 1; i <= 7; i++)
