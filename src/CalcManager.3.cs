@@ -393,10 +393,6 @@ namespace HoroCalc202x
 				{
 					_rating--;
 				}
-				if (IsHouseAspectedByBenefics(house))
-				{
-					_rating += 2;
-				}
 				// Each occupant test counts once per house, however many occupants meet it.
 				List<PlanetEnu> _PlanetInTheHouse = GetPlanetsInAHouse(house);
 				if (_PlanetInTheHouse.Exists(delegate (PlanetEnu x) { return IsPlanetMoolTrikona(x); }))

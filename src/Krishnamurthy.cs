@@ -214,7 +214,10 @@ namespace HoroCalc202x
         {
             if (_kpSubSubXML == null)
             {
-                _kpSubSubXML = XElement.Load(new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("HoroCalc202x.kpsubsub.xml")));
+                using (var reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("HoroCalc202x.kpsubsub.xml")))
+                {
+                    _kpSubSubXML = XElement.Load(reader);
+                }
             }
             return _kpSubSubXML;
         }

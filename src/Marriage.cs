@@ -1815,15 +1815,15 @@ namespace HoroCalc202x
                 this._Boy = this.BasicBoy.Nakshatra;
                 this._Girl = this.BasicGirl.Nakshatra;
                 this._Type = CalcManager.MarriageKutas.Vedha;
-                // Each pair is written as boy-girl nakshatra numbers. Only the order written is
-                // matched, so "1-18" hits but "18-1" does not.
+                // Vedha is mutual, so each pair is matched in either order: "1-18" and "18-1" both
+                // hit.
                 string text = "1-18|2-17|3-16|4-15|6-22|7-21|8-20|9-19|10-27|11-26|12-25|13-24|5-23";
                 // The trailing empty string only forces string concatenation; the key is plain
                 // numbers like "4-15".
                 string str = (int)this.Boy + "-" + (int)this.Girl + "";
                 // Wrapping both the list and the key in '|' anchors the match to whole pairs.
                 // Without it, "1-1" would match inside "11-18".
-                if (!("|" + text + "|").Contains("|" + str + "|"))
+                if (!("|" + text + "|").Contains("|" + str + "|") && !("|" + text + "|").Contains("|" + (int)this.Girl + "-" + (int)this.Boy + "|"))
                 {
                     this._Score = 1.0;
                     return;

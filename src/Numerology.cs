@@ -191,9 +191,8 @@ namespace HoroCalc202x
         public static long Reduceto9(long num)
         {
             long total = num;
-            // A positive input never sums to zero, so for such inputs the loop stops once the
-            // total is a single digit.
-            while (total > 9 || total == 0)
+            // The loop stops once the total is a single digit; 0 is returned as it is.
+            while (total > 9)
             {
                 // The running total is moved into num so that the next pass sums the digits of the
                 // previous sum.

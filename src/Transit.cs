@@ -487,7 +487,7 @@ namespace HoroCalc202x
                 }
                 else
                 {
-                    if (GoPlanets.GetPlanetPos(planet) > LastDegree + CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() > OrigPlanet.CalcBase.BirthDetails.GetBirthDate())
+                    if (GoPlanets.GetPlanetPos(planet) < LastDegree - CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() < OrigPlanet.CalcBase.BirthDetails.GetBirthDate())
                     {
                         NotinZone = false;
                     }
@@ -516,14 +516,14 @@ namespace HoroCalc202x
         }
 
         /// <summary>
-        /// The margin in degrees, kept between 90 and 150. TimeSpan.Minutes is only the minutes
-        /// part (0 to 59), so the division is normally 0 and the result is the lower bound.
+        /// The margin in degrees: the minutes since the last step over the average minutes per
+        /// degree, kept between 90 and 150.
         /// </summary>
         private int CrossOverFactor
         {
             get
             {
-                int TimeDifference = Math.Abs(GoPlanets.CalcBase.BirthDetails.GetBirthDate().Subtract(LastDate).Minutes);
+                int TimeDifference = (int)Math.Abs(GoPlanets.CalcBase.BirthDetails.GetBirthDate().Subtract(LastDate).TotalMinutes);
                 int AvgSpeed = (int)PlanetSpeed(planet).AverageSpeed;
 
                 int retVal = TimeDifference / AvgSpeed;

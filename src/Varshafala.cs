@@ -292,9 +292,8 @@ namespace HoroCalc202x
                     Yogini = YoginiSel
                 };
                 MuddaYog.Add(MDS);
-                // The next period starts a day after the previous one ends, so the periods do not
-                // overlap.
-                Dstart = Dstart.AddDays(dob + 1);
+                // The next period starts where the previous one ends.
+                Dstart = Dstart.AddDays(dob);
             }
             return MuddaYog;
         }
@@ -347,7 +346,7 @@ namespace HoroCalc202x
 
                 };
                 RetVal.Add(TempList);
-                Dstart = Dstart.AddDays(Duration + 1);
+                Dstart = Dstart.AddDays(Duration);
             }
             return RetVal;
         }

@@ -640,13 +640,11 @@ namespace HoroCalc202x.Muhurtha
                     GhatiValue = 20;
 
                 double D = GhatiValue * 24;
-                // Example: Monday sets GhatiValue to 2, so D = 48 and Ghati = sunRise + 48 +
-                // Fract(0.8) * 60 / 100 = sunRise + 48.48. The whole part of D and the scaled
-                // fraction are added to sunRise as they stand, so sunRise and time must share
-                // whatever unit this sum uses.
-                double Ghati = sunRise + (int)D + (Functions.Fract(D / 60) * 60) / 100;
-                // The window is a fixed 1.6 wide and both ends are inclusive, so a time exactly on
-                // Ghati or on end counts as inside.
+                // D is in minutes. Example: Monday sets GhatiValue to 2, so D = 48 and Ghati =
+                // sunRise + 0.8, in decimal hours like sunRise and time.
+                double Ghati = sunRise + D / 60;
+                // The window is 4 ghatis, a fixed 1.6 hours wide, and both ends are inclusive, so a
+                // time exactly on Ghati or on end counts as inside.
                 double end = Ghati + 1.6;
                 // Outside the window Score is 0, ConditionMet stays false and ResultID is left
                 // null.

@@ -66,6 +66,10 @@ namespace HoroCalc202x.Tests
             Assert.Equal(new DateTime(1988, 5, 14), found.Date);
             // The base chart keeps its own time.
             Assert.Equal(birth, b.CalcBase.BirthDetails.GetBirthDate());
+
+            // Backwards: the Sun at 19.3° goes back to 0.05°; the first step passes 0°.
+            r = new Transit(PlanetEnu.Sun, 0.05, 1, Charts.Make(new DateTime(1990, 5, 4), 5.5, 19.076, 72.8777)).GetResult();
+            Assert.InRange(r.GetPlanetPos(PlanetEnu.Sun), 0.05 - 1 / 60.0, 0.05 + 1 / 60.0);
         }
 
         [Fact]

@@ -70,6 +70,12 @@ namespace HoroCalc202x.Tests
                 bool tie = i > 0 && s.GetTotal(ranked[i]) == s.GetTotal(ranked[i - 1]);
                 Assert.Equal(tie ? s.GetPlanetRank(ranked[i - 1]) : i + 1, s.GetPlanetRank(ranked[i]));
             }
+
+            // 27 Dec 1989: Jupiter opposite the Sun moves fastest, Saturn beside it slowest.
+            s = new Shadbala(Charts.Make(new DateTime(1989, 12, 27), 5.5, 19.076, 72.8777));
+            s.Compute();
+            Assert.InRange(s.GetChesta(PlanetEnu.Jupiter), 55, 60);
+            Assert.InRange(s.GetChesta(PlanetEnu.Saturn), 0, 5);
         }
 
         [Fact]

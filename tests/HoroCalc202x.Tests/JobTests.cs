@@ -90,7 +90,7 @@ namespace HoroCalc202x.Tests
         [Fact]
         public void Numerology_ReducesToOneDigitAndLooksUpTheOneSidedTable()
         {
-            Assert.Equal(new long[] { 7, 9, 2, 1 }, new long[] { 1987, 9, 38, 1000000 }.Select(Numerology.Reduceto9));
+            Assert.Equal(new long[] { 7, 9, 2, 1, 0 }, new long[] { 1987, 9, 38, 1000000, 0 }.Select(Numerology.Reduceto9));
             var pairs = new (long, long, Numerology.Compatibility)[]
             {
                 (2, 8, Numerology.Compatibility.Enemies),

@@ -28,6 +28,8 @@ namespace HoroCalc202x.Tests
             Assert.Equal(0, m.RasiKuta.Score);
             // Boy's Moon in Uttarashada (Mongoose), girl's in Shravana (Monkey).
             Assert.Equal(2, new Marriage(Noon(1990, 1, 26), Noon(1990, 1, 27)).YoniKuta.Score);
+            // Boy in Purvashada (20), girl in Pushya (8): the pair 8-20 read the other way.
+            Assert.Equal(0, new Marriage(Charts.Mumbai1990(), Noon(1990, 1, 12)).VedhaKuta.Score);
         }
 
         [Fact]
@@ -46,6 +48,9 @@ namespace HoroCalc202x.Tests
             Assert.Equal(2, b.GetNakshatraPad(270, true));
             // Mercury in Aries: Mars is neutral to Mercury.
             Assert.Equal(PlanetPlacementState.Neutral, b.GetPlanetPlacementState(PlanetEnu.Mercury));
+            // The 4th house is empty, its lord Mercury sits in the 11th, and both benefics and
+            // malefics aspect it: +2 - 2.
+            Assert.Equal(0, b.GetHouseStrength(House.Fourth));
         }
 
         [Fact]
@@ -101,6 +106,8 @@ namespace HoroCalc202x.Tests
             Assert.Equal("BAD", new ElementsMarriage.Jamitra(Noon(1990, 1, 12)).ResultID);
             // Sun in Libra, 11th from the natal Moon in Sagittarius.
             Assert.Equal("GOOD", new Elements.SunTransit(Noon(1990, 11, 1), Charts.Mumbai1990()).ResultID);
+            // Monday's poison ghatis start 2 ghatis (0.8 h) after sunrise and last 1.6 h.
+            Assert.Equal("BAD", new Elements.VishGhatiDay(6, DayOfWeek.Monday, 7).ResultID);
         }
     }
 }

@@ -39,6 +39,13 @@ namespace HoroCalc202x.Tests
             {
                 Assert.Equal(order[(first + i) % 8], yogini[i].Planet);
             }
+            var patyayini = varsha.GetPatyayini();
+            for (int i = 1; i < 8; i++)
+            {
+                Assert.Equal(yogini[i - 1].End, yogini[i].Start);
+                Assert.Equal(patyayini[i - 1].End, patyayini[i].Start);
+            }
+            Assert.Equal(start.AddDays(365.2564), patyayini[7].End, TimeSpan.FromSeconds(1));
         }
 
         [Fact]
