@@ -269,7 +269,7 @@ namespace HoroCalc202x
                 double d = Normalise360(copyCalc.GetPlanetPos(p) - GetPlanetPos(p));
                 if (d > 180)
                     d -= 360;
-                return d / 1.0;
+                return d;
             }
             /// <summary>
             /// Degree within the sign, 0 up to 30.

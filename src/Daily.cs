@@ -9,12 +9,11 @@ namespace HoroCalc202x
     /// </summary>
     public class Daily
     {
-        private BasicAstroFactors b;
         private double rise;
         private double set;
         private double dayLen;
         private double nightLen;
-        private int w;
+        private int weekday;
 
         /// <summary>
         /// Chogadia lords in the order Sun, Moon, Mars, Mercury, Jupiter, Venus, Saturn.
@@ -34,12 +33,11 @@ namespace HoroCalc202x
         /// </summary>
         public Daily(BasicAstroFactors b)
         {
-            this.b = b;
             rise = Functions.TimeToDec(b.SunriseTime);
             set = Functions.TimeToDec(b.SunsetTime);
             dayLen = set - rise;
             nightLen = 24 - dayLen;
-            w = (int)b.CalcBase.BirthDetails.GetBirthDate().DayOfWeek;
+            weekday = (int)b.CalcBase.BirthDetails.GetBirthDate().DayOfWeek;
         }
         /// <summary>
         /// 1..8 are the day's eighths, 9..16 the night's.
@@ -94,7 +92,7 @@ namespace HoroCalc202x
         /// </summary>
         public double GetRahuKaalStart()
         {
-            return rise + (RahuKaalSegment[w] - 1) * dayLen / 8;
+            return rise + (RahuKaalSegment[weekday] - 1) * dayLen / 8;
         }
         private static double Wrap24(double t)
         {

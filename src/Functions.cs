@@ -9,13 +9,10 @@ namespace HoroCalc202x
     {
         public static CalcManager.Sign GetDegreeSign(double Degrees)
         {
-            //Degree selammet
             Degrees = Expunger360(Degrees);
 
-            //Take division de
-            double Division = (double)Degrees / 30d;
+            double Division = Degrees / 30d;
 
-            //Add kada
             if ((int)Division != Division)
             {
                 // Rounding any fraction up makes each sign cover (start, start + 30]. So 45° gives
@@ -24,7 +21,6 @@ namespace HoroCalc202x
                 Division = (int)Division + 1;
             }
 
-            //Return khada
             return (CalcManager.Sign)Division;
         }
         public static string GetDegreesText(double Degree)
@@ -45,7 +41,7 @@ namespace HoroCalc202x
         public static CalcManager.Nakshatras GetNakshatra(double longi)
         {
             //Evaluate nak value................
-            int i = (int)((double)(longi / 13.333333333333334)) + 1;
+            int i = (int)(longi / 13.333333333333334) + 1;
 
             //return nak
             return (CalcManager.Nakshatras)i;
@@ -101,23 +97,23 @@ namespace HoroCalc202x
         public static bool IsTaraCompatible(CalcManager.Nakshatras nak1, CalcManager.Nakshatras nak2)
         {
             //check compatibilty
-            int Taraden = (int)nak2 - (int)nak1 + 1;
+            int taraNum = (int)nak2 - (int)nak1 + 1;
             // The count cycles through the nine taras. A remainder of 0 stands for the ninth,
             // ParamMitra. For nak1 = 1 and nak2 = 10 the count is 10, which becomes 1 (Janma).
-            Taraden = (Taraden + 27) % 9;
-            if (Taraden == 0)
+            taraNum = (taraNum + 27) % 9;
+            if (taraNum == 0)
             {
-                Taraden = 9;
+                taraNum = 9;
             }
 
-            CalcManager.Tara areTaraCompat = (CalcManager.Tara)Taraden;
+            CalcManager.Tara tara = (CalcManager.Tara)taraNum;
             // Taras 1, 3, 5 and 7 (Janma, Vipat, Pratyari, Naidhava) count as incompatible. Every
             // other tara counts as compatible.
             if (
-                areTaraCompat == CalcManager.Tara.Janma
-                || areTaraCompat == CalcManager.Tara.Vipat
-                || areTaraCompat == CalcManager.Tara.Pratyari
-                || areTaraCompat == CalcManager.Tara.Naidhava
+                tara == CalcManager.Tara.Janma
+                || tara == CalcManager.Tara.Vipat
+                || tara == CalcManager.Tara.Pratyari
+                || tara == CalcManager.Tara.Naidhava
             )
             {
                 return false;
@@ -128,14 +124,14 @@ namespace HoroCalc202x
         public static CalcManager.Tara GetTara(CalcManager.Nakshatras nak1, CalcManager.Nakshatras nak2)
         {
             //Generate Tara
-            int Taraden = (int)nak2 - (int)nak1 + 1;
-            Taraden = (Taraden + 27) % 9;
-            if (Taraden == 0)
+            int taraNum = (int)nak2 - (int)nak1 + 1;
+            taraNum = (taraNum + 27) % 9;
+            if (taraNum == 0)
             {
-                Taraden = 9;
+                taraNum = 9;
             }
 
-            return (CalcManager.Tara)Taraden;
+            return (CalcManager.Tara)taraNum;
         }
 
         /// <summary>
@@ -202,14 +198,11 @@ namespace HoroCalc202x
         /// </summary>
         public static double STRFract(string Value)
         {
-            double dbTemp = 0;
             if (Value.IndexOf(".") < 0)
             {
-                dbTemp = 0;
                 return 0;
             }
-            dbTemp = double.Parse(Value.Substring(Value.IndexOf(".")));
-            return dbTemp;
+            return double.Parse(Value.Substring(Value.IndexOf(".")));
         }
         /// <summary>
         /// The unit blocks run in order from largest to smallest. Each one adds the whole part of
@@ -233,7 +226,7 @@ namespace HoroCalc202x
             //Day
             if (ValType == DecDateTypes.DecDateDay)
             {
-                DateToUse = DateToUse.AddDays((double)Fix(DecVal));
+                DateToUse = DateToUse.AddDays(Fix(DecVal));
                 DecVal = 24 * (Fract(DecVal));
                 ValType = DecDateTypes.DecDateHour;
             }
@@ -241,7 +234,7 @@ namespace HoroCalc202x
             //Hours
             if (ValType == DecDateTypes.DecDateHour)
             {
-                DateToUse = DateToUse.AddHours((double)Fix(DecVal));
+                DateToUse = DateToUse.AddHours(Fix(DecVal));
                 DecVal = (Fract(DecVal)) * 60;
                 ValType = DecDateTypes.DecDateMinute;
             }
@@ -249,7 +242,7 @@ namespace HoroCalc202x
             //Minutes
             if (ValType == DecDateTypes.DecDateMinute)
             {
-                DateToUse = DateToUse.AddMinutes((double)Fix(DecVal));
+                DateToUse = DateToUse.AddMinutes(Fix(DecVal));
                 DecVal = (Fract(DecVal)) * 60;
                 ValType = DecDateTypes.DecDateSecond;
             }
@@ -257,7 +250,7 @@ namespace HoroCalc202x
             //Seconds
             if (ValType == DecDateTypes.DecDateSecond)
             {
-                DateToUse = DateToUse.AddSeconds((double)Fix(DecVal));
+                DateToUse = DateToUse.AddSeconds(Fix(DecVal));
             }
 
 
@@ -356,13 +349,13 @@ namespace HoroCalc202x
         }
         public static double DecToMin(double num)
         {
-            //Floor + fract * 60
+            //Floor + fract * 0.6
             return ((int)(Math.Floor(num / 60)) + Fract(num / 60) * 0.6);
         }
 
 
         /// <summary>
-        /// Days per year used only for the fractional year in AddDecValToDate.
+        /// Days per sidereal year, used for the fractional year in AddDecValToDate and elsewhere.
         /// </summary>
         public const double YEARSPAN = 365.2564;
 
@@ -498,15 +491,15 @@ namespace HoroCalc202x
         /// </summary>
         public static double AddHourMins(double hr1, double hr2)
         {
-            double xx = hr1 + hr2;
+            double sum = hr1 + hr2;
 
-            while (xx > (int)(xx) + 0.59)
+            while (sum > (int)(sum) + 0.59)
             {
-                xx -= 0.6;
-                xx += 1;
+                sum -= 0.6;
+                sum += 1;
             }
 
-            return xx;
+            return sum;
         }
 
 
@@ -529,10 +522,7 @@ namespace HoroCalc202x
         public static double GhatiToHours(double ghati)
         {
             //Multiply by 24
-            double tempDou = (ghati * 24) / 60;
-
-            //Return decimal hours
-            return tempDou;
+            return (ghati * 24) / 60;
         }
 
 

@@ -36,10 +36,10 @@ namespace HoroCalc202x
         /// Stores both arguments as given. PersonDetails is a struct, so its fields are copied and
         /// later changes to the caller's value don't reach this Person.
         /// </summary>
-        public Person(PersonDetails Person, BirthDetailsStru Birth)
+        public Person(PersonDetails personDetails, BirthDetailsStru birthDetails)
         {
-            PersonalData = Person;
-            BirthData = Birth;
+            PersonalData = personDetails;
+            BirthData = birthDetails;
         }
     }
 }
