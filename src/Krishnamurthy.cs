@@ -181,15 +181,15 @@ namespace HoroCalc202x
                 startPlanetInt = (int)Functions.ExpungeCustom(nakshatraInt + 1, 9);
             }
             
-            double subSubFullArea = 0;
+            double subAreaSum = 0;
             double subArea = 0;
             for (int i = 1; i <= sub; i++)
             {
                 subArea = PlanetData.GetPlanetSubArea(PlanetData.GetPlanetFromSerNum((int)Functions.ExpungeCustom(startPlanetInt + i - 1, 9)));
-                subSubFullArea += subArea;
+                subAreaSum += subArea;
             }
             // Summing through sub i and subtracting sub i's own area gives where sub i starts.
-            double finalLongi = longi + subSubFullArea - subArea;
+            double finalLongi = longi + subAreaSum - subArea;
             if (finalLongi == 0)
             {
                 // Degree cannot be zero - calculation resolution
@@ -203,8 +203,7 @@ namespace HoroCalc202x
         /// </summary>
         public static double GetLongiFromSubSub(int subsub)
         {
-            double subSubStartTimeFromLongi = Convert.ToDouble(GetKPSubSubXML().Elements("rec").ElementAt(subsub - 1).Element("to").Value) / 60 / 60;
-            return subSubStartTimeFromLongi;
+            return Convert.ToDouble(GetKPSubSubXML().Elements("rec").ElementAt(subsub - 1).Element("to").Value) / 60 / 60;
         }
         /// <summary>
         /// Loaded once from the embedded resource and cached; the first call throws if the resource

@@ -555,8 +555,8 @@ namespace HoroCalc202x
 			// midnight. Example: rise 6, set 18, next rise 6 gives a 12 hour day and a 12 hour
 			// night, each split into 2.4 hour yamas. Night end times can go past 24.
 			double nigDura = (sunRise2 + 24) - sunset;
-			double dday = dayDura / 5;
-			double dnig = nigDura / 5;
+			double dday = dayDura / YAMASINDINA;
+			double dnig = nigDura / YAMASINDINA;
 
 			double nextStartTime;
 			nextStartTime = sunRise1;
@@ -713,7 +713,7 @@ namespace HoroCalc202x
 			while (newPos > (int)Activity.Ruling - 1)
 				newPos -= (int)Activity.Ruling;
 
-			return (Activity)order[(int)newPos];
+			return order[newPos];
 		}
 
 		public static Bird GetBirdByRefPos(int pos, Bird refBird, List<Bird> order) {
@@ -727,7 +727,7 @@ namespace HoroCalc202x
 			while (newPos > (int)Bird.Peacock - 1)
 				newPos -= (int)Bird.Peacock;
 
-			return order[(int)newPos];
+			return order[newPos];
 		}
 
 		/// <summary>
@@ -812,7 +812,7 @@ namespace HoroCalc202x
 			private List<DayActivity> GetNightActivities(double sunRise1, double sunset, double sunRise2, MoonStatus moon,
 				DayOfWeek weekday, Bird bird, List<YamaTime> Yamas) {
 
-				List<DayActivity> Activites = new List<DayActivity>();
+				List<DayActivity> activities = new List<DayActivity>();
 
 				Bird firstBird = PanchPakshi.GetFirstBirdForDay(weekday, moon, DayNight.Night);
 				List<Bird> BirdOrders = PanchPakshi.GetBirdOrder(DayNight.Night, moon);
@@ -838,7 +838,7 @@ namespace HoroCalc202x
 				da.ActivitiesSub = GetSubActivities(FirstActivityForYama, Yamas[0], bird, DayNight.Night, moon,
 					ActivityOrders, BirdOrders, Yamas[0].StartTime, dura);
 
-				Activites.Add(da);
+				activities.Add(da);
 
 				for (int YamaCnt = 1; YamaCnt <= YAMASINDINA - 1; YamaCnt++) {
 					// The main activity moves one place along the activity order per yama,
@@ -853,9 +853,9 @@ namespace HoroCalc202x
 						moon, ActivityOrders, BirdOrders, st, dura);
 					// da is a struct, so Add stores a copy. ActivitiesSub gets a new list each
 					// pass, so entries never share one list.
-					Activites.Add(da);
+					activities.Add(da);
 				}
-				return Activites;
+				return activities;
 			}
 
 			/// <summary>
@@ -872,7 +872,7 @@ namespace HoroCalc202x
 			private List<DayActivity> GetDayActivities(double sunRise1, double sunset, double sunRise2, MoonStatus moon,
 				DayOfWeek weekday, Bird bird, List<YamaTime> Yamas) {
 
-				List<DayActivity> Activites = new List<DayActivity>();
+				List<DayActivity> activities = new List<DayActivity>();
 
 				Bird firstBird = PanchPakshi.GetFirstBirdForDay(weekday, moon, DayNight.Day);
 				List<Bird> BirdOrders = PanchPakshi.GetBirdOrder(DayNight.Day, moon);
@@ -897,7 +897,7 @@ namespace HoroCalc202x
 				da.ActivitiesSub = GetSubActivities(FirstActivityForYama, Yamas[0], bird, DayNight.Day, moon, ActivityOrders,
 					BirdOrders, Yamas[0].StartTime, dura);
 
-				Activites.Add(da);
+				activities.Add(da);
 
 				for (int YamaCnt = 1; YamaCnt <= YAMASINDINA - 1; YamaCnt++) {
 					da.ActivityMain.Activity = PanchPakshi.GetActivityByRefPos(YamaCnt + pos, ActivityFirst, ActivityOrders);
@@ -908,9 +908,9 @@ namespace HoroCalc202x
 					dura = Yamas[YamaCnt].EndTime - Yamas[YamaCnt].StartTime;
 					da.ActivitiesSub = GetSubActivities(da.ActivityMain.Activity, Yamas[YamaCnt], bird, DayNight.Day, moon,
 						ActivityOrders, BirdOrders, st, dura);
-					Activites.Add(da);
+					activities.Add(da);
 				}
-				return Activites;
+				return activities;
 			}
 
 			/// <summary>
@@ -929,15 +929,15 @@ namespace HoroCalc202x
 			private List<BirdActivity> GetSubActivities(Activity activity, YamaTime Yama, Bird bird, DayNight dayN,
 				MoonStatus moon, List<Activity> order, List<Bird> birdOrder, double start, double dura) {
 
-				List<BirdActivity> subActivies = new List<BirdActivity>();
+				List<BirdActivity> subActivities = new List<BirdActivity>();
 
-				for (int YamaCnt = 0; YamaCnt <= ACTIVITYCOUNT - 1; YamaCnt++) {
+				for (int subIndex = 0; subIndex <= ACTIVITYCOUNT - 1; subIndex++) {
 					BirdActivity ba;
 					// Sub-activity k steps k places on from the main activity and from the given
 					// bird, so the first sub-activity always repeats the main activity and the
 					// bird itself.
-					ba.Activity = PanchPakshi.GetActivityByRefPos(YamaCnt, activity, order);
-					ba.Bird = PanchPakshi.GetBirdByRefPos(YamaCnt, bird, birdOrder);
+					ba.Activity = PanchPakshi.GetActivityByRefPos(subIndex, activity, order);
+					ba.Bird = PanchPakshi.GetBirdByRefPos(subIndex, bird, birdOrder);
 					// Sub-activities are chained, so each starts where the last one ended. Their
 					// shares of dura sum to about 1.
 					double subDura = dura * PanchPakshi.GetSubActiDura(ba.Activity, dayN, moon);
@@ -945,9 +945,9 @@ namespace HoroCalc202x
 					ba.Start = start;
 					ba.End = start + subDura;
 					start = ba.End;
-					subActivies.Add(ba);
+					subActivities.Add(ba);
 				}
-				return subActivies;
+				return subActivities;
 			}
 		}
 

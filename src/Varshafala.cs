@@ -47,10 +47,10 @@ namespace HoroCalc202x
         {
             get {
 
-                var BasicSign = (int)BasicsVarsha.GetPlanetSign(PlanetEnu.Ascendant);
+                var ascSign = (int)BasicsVarsha.GetPlanetSign(PlanetEnu.Ascendant);
                 // House counted from the return chart's ascendant, with the ascendant's own sign
                 // as house 1.
-                return (House)Functions.Expunger12((int)Muntha - BasicSign + 1);
+                return (House)Functions.Expunger12((int)Muntha - ascSign + 1);
             
             }
         }
@@ -199,9 +199,7 @@ namespace HoroCalc202x
         /// </summary>
         private void Compute()
         {
-            var BDS = new Calculation.BirthDetailsStru();
-            BDS = BasicsBirth.CalcBase.BirthDetails;
-            var VarshaYear = this.VarshaYear;
+            var BDS = BasicsBirth.CalcBase.BirthDetails;
             
             var Dobj = BDS.GetBirthDate();
             var Anniversary = Dobj.AddYears(VarshaYear);
@@ -216,8 +214,8 @@ namespace HoroCalc202x
             BDS.SetBirthDate(Dobj);
 
 
-            var CalcBasez = new Calculation(BDS, BasicsBirth.CalcBase.RahuKetuMode, BasicsBirth.CalcBase.AyanType);
-            _BasicsVarsha = new BasicAstroFactors(CalcBasez);
+            var varshaCalc = new Calculation(BDS, BasicsBirth.CalcBase.RahuKetuMode, BasicsBirth.CalcBase.AyanType);
+            _BasicsVarsha = new BasicAstroFactors(varshaCalc);
              
         }
         #endregion
@@ -230,30 +228,30 @@ namespace HoroCalc202x
         public List<MuddaStru> GetMuddaVimShot()
         {
             var retVal = new List<MuddaStru>();
-            var TempList = new MuddaStru();
+            MuddaStru period;
 
             var MuddaSet = 0;
             int FirstStarStart = (int)Functions.Expunger(((int)BasicsBirth.Nakshatra + VarshaYear), 9);
 
             PlanetEnu pl;
-            double dob;
+            double spanDays;
             var Dstart = BasicsVarsha.CalcBase.BirthDetails.GetBirthDate();
             for (int add = 0; add <= 8; add++)
             {
                 MuddaSet = (int)Functions.Expunger((FirstStarStart + add), 9);
                 pl = BasicsVarsha.GetVimSotPlanetLord(MuddaSet);
-                dob = 3 * BasicsVarsha.GetVimSotPeriods(pl) * 365.2564 / 360;
+                spanDays = 3 * BasicsVarsha.GetVimSotPeriods(pl) * Functions.YEARSPAN / 360;
 
-                TempList = new MuddaStru()
+                period = new MuddaStru()
                 {
                     Lord = pl,
-                    End = Dstart.AddDays(dob),
-                    Span = dob,
+                    End = Dstart.AddDays(spanDays),
+                    Span = spanDays,
                     Start = Dstart,
                     State = BasicsVarsha.GetPlanetPlacementState(pl)
                 };
-                retVal.Add(TempList);
-                Dstart = Dstart.AddDays(dob);
+                retVal.Add(period);
+                Dstart = Dstart.AddDays(spanDays);
             }
             
             return retVal;
@@ -267,33 +265,33 @@ namespace HoroCalc202x
         public List<MuddaYoginiStru> GetMuddaYogini()
         {
             int yoginiEnumPosition = ((int)BasicsBirth.Nakshatra + VarshaYear + 3) % 8;
-            var RulerForBirth = 0;
+            var yoginiNum = 0;
             PlanetEnu YoginiLord;
             YoginiChakra YoginiSel;
             
 
-            double dob;
+            double spanDays;
             MuddaYoginiStru MDS;
             var MuddaYog = new List<MuddaYoginiStru>();
             var Dstart = BasicsVarsha.CalcBase.BirthDetails.GetBirthDate();
 
             for (int x = 0; x <= 7; x++)
             {
-                RulerForBirth = (int)Functions.Expunger(yoginiEnumPosition + x, 8);
-                YoginiSel = (Dashas.Yogini.YoginiChakra)RulerForBirth;
+                yoginiNum = (int)Functions.Expunger(yoginiEnumPosition + x, 8);
+                YoginiSel = (Dashas.Yogini.YoginiChakra)yoginiNum;
                 YoginiLord = Dashas.Yogini.GetYoginiLord(YoginiSel);
-                dob = (Dashas.Yogini.Periods[RulerForBirth] * 10) * (365.2564 / 360);
+                spanDays = (Dashas.Yogini.Periods[yoginiNum] * 10) * (Functions.YEARSPAN / 360);
                 MDS = new MuddaYoginiStru()
                 {
-                    End = Dstart.AddDays(dob),
+                    End = Dstart.AddDays(spanDays),
                     Planet = YoginiLord,
-                    Span = dob,
+                    Span = spanDays,
                     Start = Dstart,
                     Yogini = YoginiSel
                 };
                 MuddaYog.Add(MDS);
                 // The next period starts where the previous one ends.
-                Dstart = Dstart.AddDays(dob);
+                Dstart = Dstart.AddDays(spanDays);
             }
             return MuddaYog;
         }
@@ -307,45 +305,45 @@ namespace HoroCalc202x
         {
             var RetVal = new List<MuddaStru>();
             var Dstart = BasicsVarsha.CalcBase.BirthDetails.GetBirthDate();
-            var Lorddivs = new Dictionary<PlanetEnu, double>();
+            var degreeInSign = new Dictionary<PlanetEnu, double>();
 
 
             // This relies on the enum order from Ascendant to Moon giving the eight entries that
             // ElementAt(7) expects.
             for (PlanetEnu x = PlanetEnu.Ascendant; x <= PlanetEnu.Moon; ++x)
             {
-                Lorddivs.Add(x, Functions.Expunger(BasicsVarsha.GetPlanetPos(x), 30));
+                degreeInSign.Add(x, Functions.Expunger(BasicsVarsha.GetPlanetPos(x), 30));
 
             }
 
-            var SortedLorD = Lorddivs.OrderBy(kris => kris.Value);
+            var sortedDegrees = degreeInSign.OrderBy(kris => kris.Value);
 
-            var lorddivspat = new Dictionary<PlanetEnu, double>();
-            lorddivspat.Add(SortedLorD.ElementAt(0).Key, SortedLorD.ElementAt(0).Value);
-            for (int i = 1; i <= SortedLorD.Count() - 1; i++)
+            var degreeGaps = new Dictionary<PlanetEnu, double>();
+            degreeGaps.Add(sortedDegrees.ElementAt(0).Key, sortedDegrees.ElementAt(0).Value);
+            for (int i = 1; i <= sortedDegrees.Count() - 1; i++)
             {
-                lorddivspat.Add(SortedLorD.ElementAt(i).Key, (SortedLorD.ElementAt(i).Value - SortedLorD.ElementAt(i - 1).Value));
+                degreeGaps.Add(sortedDegrees.ElementAt(i).Key, (sortedDegrees.ElementAt(i).Value - sortedDegrees.ElementAt(i - 1).Value));
             }
             // The largest degree, so the gaps add up to the full year. If it is 0 the durations
             // become NaN.
-            var DenomSpan = SortedLorD.ElementAt(7).Value;
+            var DenomSpan = sortedDegrees.ElementAt(7).Value;
 
 
 
-            for (int i = 0; i <= lorddivspat.Count() - 1; i++)
+            for (int i = 0; i <= degreeGaps.Count() - 1; i++)
             {
-                var Duration = lorddivspat.ElementAt(i).Value *365.2564 / (DenomSpan);
+                var Duration = degreeGaps.ElementAt(i).Value *Functions.YEARSPAN / (DenomSpan);
                 
-                var TempList = new MuddaStru()
+                var period = new MuddaStru()
                 {
                     Start = Dstart,
                     End = Dstart.AddDays(Duration),
-                    Lord = lorddivspat.ElementAt(i).Key,
+                    Lord = degreeGaps.ElementAt(i).Key,
                     Span = Duration,
-                    State = BasicsVarsha.GetPlanetPlacementState(lorddivspat.ElementAt(i).Key)
+                    State = BasicsVarsha.GetPlanetPlacementState(degreeGaps.ElementAt(i).Key)
 
                 };
-                RetVal.Add(TempList);
+                RetVal.Add(period);
                 Dstart = Dstart.AddDays(Duration);
             }
             return RetVal;

@@ -95,7 +95,7 @@ namespace HoroCalc202x.Example
         {
             DateTime born = b.CalcBase.BirthDetails.GetBirthDate();
             Console.WriteLine("{0}: {1:yyyy-MM-dd HH:mm}", title, born);
-            for (int p = 0; p <= 9; p++)
+            for (int p = 0; p <= (int)CalcManager.PlanetEnu.Ketu; p++)
             {
                 var pl = (CalcManager.PlanetEnu)p;
                 Console.WriteLine("  {0,-10}{1,-12}house {2,-3}{3}", pl, b.GetPlanetSign(pl), (int)b.GetPlanetHouse(pl),

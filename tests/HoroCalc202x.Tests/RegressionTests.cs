@@ -7,9 +7,10 @@ using static HoroCalc202x.CalcManager;
 namespace HoroCalc202x.Tests
 {
     /// <summary>
-    /// One case per group of mended slips (shared/slips.md); each fails on the first commit's code.
+    /// Regression cases for corrected calculations: kuta tables, tara count, chart factors, KP sub
+    /// starts and Pars Fortuna, Mudda dasha, Panchapakshi night yamas, Paksha bala and muhurta elements.
     /// </summary>
-    public class SlipTests
+    public class RegressionTests
     {
         // Noon IST in Mumbai on the given day.
         static BasicAstroFactors Noon(int y, int m, int d)

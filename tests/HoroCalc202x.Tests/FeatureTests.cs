@@ -13,10 +13,10 @@ using MoonStatus = HoroCalc202x.PanchPakshi.MoonStatus;
 namespace HoroCalc202x.Tests
 {
     /// <summary>
-    /// One test for each of jobs 4, 5, 6, 11 and 12 of shared/jobs.md, run the way a caller runs
-    /// them; expected values are worked by hand from the rules in the sources.
+    /// End-to-end tests of marriage matching, gemstones, numerology, Panchapakshi and muhurta, run
+    /// the way a caller runs them; expected values are worked by hand from the rules.
     /// </summary>
-    public class JobTests
+    public class FeatureTests
     {
         /// <summary>
         /// Girl of the marriage test: 3 Nov 1992, 21:15 IST, Delhi (Moon 301.6°, Dhanistha,
