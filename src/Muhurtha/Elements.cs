@@ -340,20 +340,20 @@ namespace HoroCalc202x.Muhurtha
             public override string ResultID { get; set; }
 
             /// <summary>
-            /// Only the four cardinal Moon directions are tested. Any other moonDir leaves Yes
+            /// Only the four cardinal Moon directions are tested. Any other moonDir leaves matched
             /// false, Score 0 and ResultID null. For each Moon direction, two of the four journey
             /// directions count as good.
             /// </summary>
             public MoonGoodForJourney(Direction moonDir, Direction journeyDir)
             {
                 DEFSCORE = 10;
-                bool Yes = false;
+                bool matched = false;
                 if (moonDir == Direction.North)
                 {
                     if (journeyDir == Direction.West || journeyDir == Direction.South)
                     {
                         ResultID = "NORTH";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (moonDir == Direction.South)
@@ -361,7 +361,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.East || journeyDir == Direction.North)
                     {
                         ResultID = "SOUTH";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (moonDir == Direction.East)
@@ -369,7 +369,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.North || journeyDir == Direction.West)
                     {
                         ResultID = "EAST";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (moonDir == Direction.West)
@@ -377,17 +377,17 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.East || journeyDir == Direction.South)
                     {
                         ResultID = "WEST";
-                        Yes = true;
+                        matched = true;
                     }
                 }
-                if (Yes)
+                if (matched)
                 {
                     Score = DEFSCORE;
                     ConditionMet = true;
                 }
                 else
                     Score = 0;
-                IsGood = Yes;
+                IsGood = matched;
                 ElementType = MuhuElem.MoonGoodForJourney;
                 // This factor does not count toward the maximum score, so it can raise a total
                 // without raising the ceiling.
@@ -415,13 +415,13 @@ namespace HoroCalc202x.Muhurtha
             public YoginiNiwas(int tithi, Direction journeyDir)
             {
                 DEFSCORE = 20;
-                bool Yes = false;
+                bool matched = false;
                 if (tithi == 1 || tithi == 9)
                 {
                     if (journeyDir == Direction.West || journeyDir == Direction.North)
                     {
                         ResultID = "1";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 3 || tithi == 11)
@@ -429,7 +429,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.NorthWest || journeyDir == Direction.NorthEast)
                     {
                         ResultID = "3";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 5 || tithi == 13)
@@ -437,7 +437,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.North || journeyDir == Direction.East)
                     {
                         ResultID = "5";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 4 || tithi == 12)
@@ -445,7 +445,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.NorthEast || journeyDir == Direction.SouthEast)
                     {
                         ResultID = "4";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 6 || tithi == 14)
@@ -453,7 +453,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.East || journeyDir == Direction.South)
                     {
                         ResultID = "6";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 7 || tithi == 15)
@@ -461,7 +461,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.SouthEast || journeyDir == Direction.SouthWest)
                     {
                         ResultID = "7";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 2 || tithi == 10)
@@ -469,7 +469,7 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.South || journeyDir == Direction.West)
                     {
                         ResultID = "2";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 if (tithi == 8 || tithi == 30)
@@ -477,19 +477,19 @@ namespace HoroCalc202x.Muhurtha
                     if (journeyDir == Direction.SouthWest || journeyDir == Direction.NorthWest)
                     {
                         ResultID = "8";
-                        Yes = true;
+                        matched = true;
                     }
                 }
                 // A match is a bad result, but Score is still set to the positive DEFSCORE of 20.
                 // Callers should read IsBad rather than the sign of Score.
-                if (Yes)
+                if (matched)
                 {
                     Score = DEFSCORE;
                     ConditionMet = true;
                 }
                 else
                     Score = 0;
-                IsBad = Yes;
+                IsBad = matched;
                 ElementType = MuhuElem.YoginiNivas;
                 AffectsMaxScore = false;
             }
@@ -510,47 +510,47 @@ namespace HoroCalc202x.Muhurtha
             public DishaShulDay(DayOfWeek day, Direction dir)
             {
                 DEFSCORE = -15;
-                bool Yes = false;
+                bool matched = false;
                 // The else-if chain stops at the first match. No weekday is paired with
                 // Direction.North, so a northward journey never matches.
                 if ((day == DayOfWeek.Monday || day == DayOfWeek.Saturday) && dir == Direction.East)
                 {
                     ResultID = "EAST";
-                    Yes = true;
+                    matched = true;
                 }
                 else if ((day == DayOfWeek.Monday || day == DayOfWeek.Thursday) && dir == Direction.SouthEast)
                 {
                     ResultID = "SouthEast";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (day == DayOfWeek.Thursday && dir == Direction.South)
                 {
                     ResultID = "South";
-                    Yes = true;
+                    matched = true;
                 }
                 else if ((day == DayOfWeek.Sunday || day == DayOfWeek.Friday) && (dir == Direction.SouthWest || dir == Direction.West))
                 {
                     ResultID = "WEST";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (day == DayOfWeek.Tuesday && dir == Direction.NorthWest)
                 {
                     ResultID = "NORTHWEST";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (day == DayOfWeek.Wednesday && dir == Direction.NorthEast)
                 {
                     ResultID = "NORTHEAST";
-                    Yes = true;
+                    matched = true;
                 }
-                if (Yes)
+                if (matched)
                 {
                     Score = DEFSCORE;
                     ConditionMet = true;
                 }
                 else
                     Score = 0;
-                IsBad = Yes;
+                IsBad = matched;
                 ElementType = MuhuElem.DishaShulaDay;
                 AffectsMaxScore = false;
             }
@@ -571,37 +571,37 @@ namespace HoroCalc202x.Muhurtha
             public NakshatraShul(Nakshatras nak, Direction dir)
             {
                 DEFSCORE = -15;
-                bool Yes = false;
+                bool matched = false;
                 // Each nakshatra is paired with exactly one cardinal direction. Intercardinal
                 // directions never match.
                 if (nak == Nakshatras.Jyestha && dir == Direction.East)
                 {
                     ResultID = "EAST";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (nak == Nakshatras.PurvaBhadrapad && dir == Direction.South)
                 {
                     ResultID = "SOUTH";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (nak == Nakshatras.Rohini && dir == Direction.West)
                 {
                     ResultID = "WEST";
-                    Yes = true;
+                    matched = true;
                 }
                 else if (nak == Nakshatras.UttaraPhalguni && dir == Direction.North)
                 {
                     ResultID = "NORTH";
-                    Yes = true;
+                    matched = true;
                 }
-                if (Yes)
+                if (matched)
                 {
                     Score = DEFSCORE;
                     ConditionMet = true;
                 }
                 else
                     Score = 0;
-                IsBad = Yes;
+                IsBad = matched;
                 ElementType = MuhuElem.NakshatraShula;
                 AffectsMaxScore = false;
             }
@@ -639,16 +639,16 @@ namespace HoroCalc202x.Muhurtha
                 if (day == DayOfWeek.Saturday)
                     GhatiValue = 20;
 
-                double D = GhatiValue * 24;
-                // D is in minutes. Example: Monday sets GhatiValue to 2, so D = 48 and Ghati =
+                double offsetMinutes = GhatiValue * 24;
+                // Example: Monday sets GhatiValue to 2, so offsetMinutes = 48 and start =
                 // sunRise + 0.8, in decimal hours like sunRise and time.
-                double Ghati = sunRise + D / 60;
+                double start = sunRise + offsetMinutes / 60;
                 // The window is 4 ghatis, a fixed 1.6 hours wide, and both ends are inclusive, so a
-                // time exactly on Ghati or on end counts as inside.
-                double end = Ghati + 1.6;
+                // time exactly on start or on end counts as inside.
+                double end = start + 1.6;
                 // Outside the window Score is 0, ConditionMet stays false and ResultID is left
                 // null.
-                if (time >= Ghati && time <= end)
+                if (time >= start && time <= end)
                 {
                     ResultID = "BAD";
                     Score = DEFSCORE;
@@ -691,11 +691,11 @@ namespace HoroCalc202x.Muhurtha
                 // The Moon–Sun distance is taken in degrees and folded into 0..180 so that both
                 // lunar halves share one scale. Example: Moon 30 and Sun 300 give -270, then 90
                 // after adding 360. Moon 350 and Sun 10 give 340, then 160 after removing 180.
-                double radian = MoonPos - SunPos;
-                if (radian < 0)
-                    radian = radian + 360;
-                if (radian > 180)
-                    radian = radian - 180;
+                double elongation = MoonPos - SunPos;
+                if (elongation < 0)
+                    elongation = elongation + 360;
+                if (elongation > 180)
+                    elongation = elongation - 180;
                 // Lunar days 16..30 are mapped onto 1..15 so the multiplier table below needs only
                 // fifteen entries. Example: 22 becomes 7, and 30 becomes 15.
                 if (tithi > 15)
@@ -731,20 +731,20 @@ namespace HoroCalc202x.Muhurtha
                 if (tithi == 15)
                     m = 8;
 
-                // The end of the window is the start plus 4 ghatis. Example: radian 90 with m 5
+                // The end of the window is the start plus 4 ghatis. Example: elongation 90 with m 5
                 // gives start = 7.5 and end = 11.5, both in ghatis before they are converted to
                 // hours.
-                double psi = ((radian * m) / 60);
+                double endGhati = ((elongation * m) / 60);
 
-                psi = psi + 4;
+                endGhati = endGhati + 4;
 
-                // The start repeats the same product as psi before the 4 is added. Both values
+                // The start repeats the same product as endGhati before the 4 is added. Both values
                 // pass through GhatiToHours so that they can be compared with Time in hours.
-                double start = ((radian * m) / 60);
+                double start = ((elongation * m) / 60);
 
                 start = Functions.GhatiToHours(start);
 
-                double end = Functions.GhatiToHours(psi);
+                double end = Functions.GhatiToHours(endGhati);
 
                 // When Time falls outside the window, Score is never assigned and keeps its
                 // default of 0, and ResultID stays null.
@@ -982,19 +982,19 @@ namespace HoroCalc202x.Muhurtha
             public MoonTransit(BasicAstroFactors muhuBasics, BasicAstroFactors birthBasics)
             {
                 DEFSCORE = 5;
-                int Moon = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-                int Moon2 = (int)muhuBasics.GetPlanetSign(PlanetEnu.Moon);
+                int natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+                int moonSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Moon);
                 int hc = 0;
 
                 // The count is the same wrap-around one, from the natal Moon sign to the Moon sign
                 // at the moment. Example: natal 12 and current 3 give 12 - 9 + 1 = 4.
-                if (Moon > Moon2)
+                if (natalMoonSign > moonSign)
                 {
-                    hc = 12 - (Moon - Moon2) + 1;
+                    hc = 12 - (natalMoonSign - moonSign) + 1;
                 }
                 else
                 {
-                    hc = (Moon2 - Moon) + 1;
+                    hc = (moonSign - natalMoonSign) + 1;
                 }
 
                 if (hc == 1 || hc == 3 || hc == 6 || hc == 7 || hc == 10 || hc == 11)
@@ -1464,18 +1464,18 @@ namespace HoroCalc202x.Muhurtha
                 DEFSCORE = -15;
                 int Sun = (int)muhuBasics.GetPlanetSign(PlanetEnu.Sun);
 
-                bool Yes = false;
+                bool matched = false;
 
                 // The rule works as follows. With the Sun in sign 4, only lunar day 11 and later
                 // counts. Signs 5..7 count on every day. With the Sun in sign 8, only lunar day 11
                 // and earlier counts. Day 11 falls inside both edge cases.
                 if (Sun == 4 && muhuBasics.TithiNum >= 11)
-                    Yes = true;
+                    matched = true;
                 else if (Sun == 5 || Sun == 6 || Sun == 7 || (Sun == 8 && muhuBasics.TithiNum <= 11))
-                    Yes = true;
+                    matched = true;
 
                 // A miss leaves Score 0, ResultID null and ConditionMet false.
-                if (Yes)
+                if (matched)
                 {
                     ResultID = "BAD";
                     ConditionMet = true;

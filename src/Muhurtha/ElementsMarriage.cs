@@ -922,20 +922,18 @@ namespace HoroCalc202x.Muhurtha
             public override bool ConditionMet { get; set; }
             public override string ResultID { get; set; }
             /// <summary>
-            /// The second parameter supplies the Moon sign used as the reference for this rule,
-            /// even though it is named basicBoy.
+            /// The second parameter supplies the Moon sign used as the reference for this rule.
             /// </summary>
-            public TribalaShuddhiGirl(CalcManager.BasicAstroFactors muhurtha, CalcManager.BasicAstroFactors basicBoy)
+            public TribalaShuddhiGirl(CalcManager.BasicAstroFactors muhurtha, CalcManager.BasicAstroFactors basicGirl)
             {
                 DEFSCORE = -5;
                 int currScore = 0;
-                CalcManager.Sign moonBoy = basicBoy.GetPlanetSign(CalcManager.PlanetEnu.Moon);
+                CalcManager.Sign moonGirl = basicGirl.GetPlanetSign(CalcManager.PlanetEnu.Moon);
                 int jupMuh = (int)muhurtha.GetPlanetSign(CalcManager.PlanetEnu.Jupiter);
                 int moonMuh = (int)muhurtha.GetPlanetSign(CalcManager.PlanetEnu.Moon);
-                // In this rule the first count uses Jupiter's sign, despite the variable name
-                // frmSun. It is judged against the Good list of 2, 5, 7, 9 and 11.
-                int frmSun = Functions.GetHouseCount((int)moonBoy, jupMuh);
-                int frmMoon = Functions.GetHouseCount((int)moonBoy, moonMuh);
+                // The first count, to Jupiter's sign, is judged against the Good list of 2, 5, 7, 9 and 11.
+                int frmJupiter = Functions.GetHouseCount((int)moonGirl, jupMuh);
+                int frmMoon = Functions.GetHouseCount((int)moonGirl, moonMuh);
                 List<int> Good = new List<int>
                 {
                     2,5,7,9,11
@@ -954,11 +952,11 @@ namespace HoroCalc202x.Muhurtha
                 };
                 // Scoring works as in TribalaShuddhiBoy. Each of the two counts adds or subtracts
                 // 5, giving a total from -10 to 10, and 0 is reported as NORMAL.
-                if (Good.Contains(frmSun))
+                if (Good.Contains(frmJupiter))
                 {
                     currScore += 5;
                 }
-                else if (Bad.Contains(frmSun))
+                else if (Bad.Contains(frmJupiter))
                 {
                     currScore -= 5;
                 }

@@ -21,23 +21,23 @@ namespace HoroCalc202x.Muhurtha
         /// Tithi folded into the 1..15 range so both lunar halves share one weekday table. For
         /// example, a tithi of 20 becomes 5, and values up to 15 stay as they are.
         /// </summary>
-        private int TitiRedu { get; set; }
+        private int ReducedTithi { get; set; }
 
         public MuhurthaYogas(BasicAstroFactors basics)
         {
             this.Basics = basics;
             Tithi = (CalcManager.Tithi)Basics.TithiNum;
-            TithiType = Functions.GetTithiType((CalcManager.Tithi)Basics.TithiNum);
+            TithiType = Functions.GetTithiType(Tithi);
             // The weekday comes from the birth date, so every weekday table below is keyed on that
             // calendar date.
             Day = Basics.CalcBase.BirthDetails.GetBirthDate().DayOfWeek;
             Nakshatra = basics.Nakshatra;
             // Only a single subtraction is applied. This assumes the tithi number does not exceed
             // 30.
-            TitiRedu = (int)Tithi;
-            if (TitiRedu > 15)
+            ReducedTithi = (int)Tithi;
+            if (ReducedTithi > 15)
             {
-                TitiRedu -= 15;
+                ReducedTithi -= 15;
             }
         }
 
@@ -89,13 +89,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((TitiRedu == 12 && Day == DayOfWeek.Sunday) ||
-                    (TitiRedu == 11 && Day == DayOfWeek.Monday) ||
-                    (TitiRedu == 5 && Day == DayOfWeek.Tuesday) ||
-                    (TitiRedu == 3 && Day == DayOfWeek.Wednesday) ||
-                    (TitiRedu == 6 && Day == DayOfWeek.Thursday) ||
-                    (TitiRedu == 8 && Day == DayOfWeek.Friday) ||
-                    (TitiRedu == 9 && Day == DayOfWeek.Saturday))
+                if ((ReducedTithi == 12 && Day == DayOfWeek.Sunday) ||
+                    (ReducedTithi == 11 && Day == DayOfWeek.Monday) ||
+                    (ReducedTithi == 5 && Day == DayOfWeek.Tuesday) ||
+                    (ReducedTithi == 3 && Day == DayOfWeek.Wednesday) ||
+                    (ReducedTithi == 6 && Day == DayOfWeek.Thursday) ||
+                    (ReducedTithi == 8 && Day == DayOfWeek.Friday) ||
+                    (ReducedTithi == 9 && Day == DayOfWeek.Saturday))
                 {
                     return true;
                 }
@@ -111,13 +111,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((TitiRedu == 4 && Day == DayOfWeek.Sunday) ||
-                    (TitiRedu == 6 && Day == DayOfWeek.Monday) ||
-                    (TitiRedu == 7 && Day == DayOfWeek.Tuesday) ||
-                    (TitiRedu == 2 && Day == DayOfWeek.Wednesday) ||
-                    (TitiRedu == 8 && Day == DayOfWeek.Thursday) ||
-                    (TitiRedu == 9 && Day == DayOfWeek.Friday) ||
-                    (TitiRedu == 7 && Day == DayOfWeek.Saturday))
+                if ((ReducedTithi == 4 && Day == DayOfWeek.Sunday) ||
+                    (ReducedTithi == 6 && Day == DayOfWeek.Monday) ||
+                    (ReducedTithi == 7 && Day == DayOfWeek.Tuesday) ||
+                    (ReducedTithi == 2 && Day == DayOfWeek.Wednesday) ||
+                    (ReducedTithi == 8 && Day == DayOfWeek.Thursday) ||
+                    (ReducedTithi == 9 && Day == DayOfWeek.Friday) ||
+                    (ReducedTithi == 7 && Day == DayOfWeek.Saturday))
                 {
                     return true;
                 }
@@ -154,15 +154,15 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((Day == DayOfWeek.Sunday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 11) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 1) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 6))
+                if ((Day == DayOfWeek.Sunday && ReducedTithi == 7) ||
+                    (Day == DayOfWeek.Sunday && ReducedTithi == 12) ||
+                    (Day == DayOfWeek.Monday && ReducedTithi == 11) ||
+                    (Day == DayOfWeek.Tuesday && ReducedTithi == 10) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 1) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 9) ||
+                    (Day == DayOfWeek.Thursday && ReducedTithi == 8) ||
+                    (Day == DayOfWeek.Friday && ReducedTithi == 7) ||
+                    (Day == DayOfWeek.Saturday && ReducedTithi == 6))
                 {
                     return true;
                 }
@@ -195,13 +195,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((Day == DayOfWeek.Sunday && TitiRedu == 4) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 2) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 7))
+                if ((Day == DayOfWeek.Sunday && ReducedTithi == 4) ||
+                    (Day == DayOfWeek.Monday && ReducedTithi == 6) ||
+                    (Day == DayOfWeek.Tuesday && ReducedTithi == 7) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 2) ||
+                    (Day == DayOfWeek.Thursday && ReducedTithi == 8) ||
+                    (Day == DayOfWeek.Friday && ReducedTithi == 9) ||
+                    (Day == DayOfWeek.Saturday && ReducedTithi == 7))
                 {
                     return true;
                 }
@@ -213,13 +213,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 11))
+                if ((Day == DayOfWeek.Sunday && ReducedTithi == 12) ||
+                    (Day == DayOfWeek.Monday && ReducedTithi == 6) ||
+                    (Day == DayOfWeek.Tuesday && ReducedTithi == 7) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 8) ||
+                    (Day == DayOfWeek.Thursday && ReducedTithi == 9) ||
+                    (Day == DayOfWeek.Friday && ReducedTithi == 10) ||
+                    (Day == DayOfWeek.Saturday && ReducedTithi == 11))
                 {
                     return true;
                 }
@@ -235,13 +235,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 11) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 6))
+                if ((Day == DayOfWeek.Sunday && ReducedTithi == 12) ||
+                    (Day == DayOfWeek.Monday && ReducedTithi == 11) ||
+                    (Day == DayOfWeek.Tuesday && ReducedTithi == 10) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 9) ||
+                    (Day == DayOfWeek.Thursday && ReducedTithi == 8) ||
+                    (Day == DayOfWeek.Friday && ReducedTithi == 7) ||
+                    (Day == DayOfWeek.Saturday && ReducedTithi == 6))
                 {
                     return true;
                 }
@@ -257,13 +257,13 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                if ((Day == DayOfWeek.Sunday && TitiRedu == 5 && Nakshatra == Nakshatras.Hasta) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6 && Nakshatra == Nakshatras.Mrigshiras) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7 && Nakshatra == Nakshatras.Ashwini) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 8 && Nakshatra == Nakshatras.Anuradha) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 9 && Nakshatra == Nakshatras.Pushya) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 10 && Nakshatra == Nakshatras.Revati) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 11 && Nakshatra == Nakshatras.Rohini))
+                if ((Day == DayOfWeek.Sunday && ReducedTithi == 5 && Nakshatra == Nakshatras.Hasta) ||
+                    (Day == DayOfWeek.Monday && ReducedTithi == 6 && Nakshatra == Nakshatras.Mrigshiras) ||
+                    (Day == DayOfWeek.Tuesday && ReducedTithi == 7 && Nakshatra == Nakshatras.Ashwini) ||
+                    (Day == DayOfWeek.Wednesday && ReducedTithi == 8 && Nakshatra == Nakshatras.Anuradha) ||
+                    (Day == DayOfWeek.Thursday && ReducedTithi == 9 && Nakshatra == Nakshatras.Pushya) ||
+                    (Day == DayOfWeek.Friday && ReducedTithi == 10 && Nakshatra == Nakshatras.Revati) ||
+                    (Day == DayOfWeek.Saturday && ReducedTithi == 11 && Nakshatra == Nakshatras.Rohini))
                 {
                     return true;
                 }
@@ -405,23 +405,22 @@ namespace HoroCalc202x.Muhurtha
         {
             get
             {
-                // Nakshatra indices above 21 are shifted up by one. This leaves an empty slot at
+                // Nakshatra indices above Uttarashada (21) are shifted up by one. This leaves an empty slot at
                 // 22 so the count runs over a 28-position circle instead of 27.
                 int surya = (int)Basics.GetPlanetNakshatra(PlanetEnu.Sun);
-                int input = (int)Nakshatra;
-                int twentyone = 21;
-                if (surya > twentyone)
+                int moonNak = (int)Nakshatra;
+                if (surya > (int)Nakshatras.Uttarashada)
                 {
                     surya = surya + 1;
                 }
-                if (input > twentyone)
+                if (moonNak > (int)Nakshatras.Uttarashada)
                 {
-                    input = input + 1;
+                    moonNak = moonNak + 1;
                 }
                 // The count is inclusive and runs from the moment's nakshatra to the sun's. For
                 // example, sun 5 and moon nakshatra 3 gives 2 + 1 = 3, which is a match. Sun 3 and
                 // moon nakshatra 5 gives -2 + 28 + 1 = 27, and 27 % 7 = 6, which is also a match.
-                int diff = surya - input;
+                int diff = surya - moonNak;
                 if (diff < 0)
                 {
                     diff = diff + 28;
@@ -443,17 +442,16 @@ namespace HoroCalc202x.Muhurtha
             {
                 // Uses the same 28-slot inclusive count as VidalYoga.
                 int surya = (int)Basics.GetPlanetNakshatra(PlanetEnu.Sun);
-                int input = (int)Nakshatra;
-                int twentyone = 21;
-                if (surya > twentyone)
+                int moonNak = (int)Nakshatra;
+                if (surya > (int)Nakshatras.Uttarashada)
                 {
                     surya = surya + 1;
                 }
-                if (input > twentyone)
+                if (moonNak > (int)Nakshatras.Uttarashada)
                 {
-                    input = input + 1;
+                    moonNak = moonNak + 1;
                 }
-                int diff = surya - input;
+                int diff = surya - moonNak;
                 if (diff < 0)
                 {
                     diff = diff + 28;
@@ -506,8 +504,8 @@ namespace HoroCalc202x.Muhurtha
                 // gap slot. For example, sun 10 and moon nakshatra 7 gives 3 + 1 = 4, which is a
                 // match.
                 Nakshatras surya = Basics.GetPlanetNakshatra(PlanetEnu.Sun);
-                int input = (int)Nakshatra;
-                int diff = (int)surya - input;
+                int moonNak = (int)Nakshatra;
+                int diff = (int)surya - moonNak;
                 if (diff < 0)
                 {
                     diff = diff + 27;
