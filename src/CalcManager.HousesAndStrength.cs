@@ -16,8 +16,8 @@ namespace HoroCalc202x
 			/// </summary>
 			public Manglik GetManglikStatusNoVenusNoMoon(CalculationMode region)
 			{
-				bool IsPositionCorrect = false;
-				bool IsPositionCancelled = false;
+				bool manglik = false;
+				bool cancelled = false;
 				if (region == CalculationMode.North)
 				{
 					if ((GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Ascendant, 1).Contains(PlanetEnu.Mars))
@@ -27,7 +27,7 @@ namespace HoroCalc202x
 					   || (GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Ascendant, 12).Contains(PlanetEnu.Mars)))
 					{
 						//mangalik
-						IsPositionCorrect = true;
+						manglik = true;
 					}
 
 				}
@@ -40,32 +40,32 @@ namespace HoroCalc202x
 					|| (GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Ascendant, 12).Contains(PlanetEnu.Mars)))
 					{
 						//mangalik
-						IsPositionCorrect = true;
+						manglik = true;
 					}
 				}
 				// Every cancellation test only ever sets the flag to true, so their order does not
 				// matter and any single match is enough to cancel.
-				if (IsPositionCorrect)
+				if (manglik)
 				{
 					if (GetPlanetSign(PlanetEnu.Mars) == Sign.Aries
 					|| GetPlanetSign(PlanetEnu.Mars) == Sign.Scorpio
 						|| GetPlanetSign(PlanetEnu.Mars) == Sign.Capricorn)
 					{
 						//exeption
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (IsPlanetInOwnHouseOfAnotherPlanet(PlanetEnu.Mars, PlanetEnu.Sun)
 						|| IsPlanetInOwnHouseOfAnotherPlanet(PlanetEnu.Mars, PlanetEnu.Jupiter)
 						|| IsPlanetInOwnHouseOfAnotherPlanet(PlanetEnu.Mars, PlanetEnu.Moon))
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (GetPlanetHouse(PlanetEnu.Mars) == House.Second)
 					{
 						if (GetPlanetSign(PlanetEnu.Mars) == Sign.Gemini
 							|| GetPlanetSign(PlanetEnu.Mars) == Sign.Virgo)
 						{
-							IsPositionCancelled = true;
+							cancelled = true;
 						}
 					}
 					if (GetPlanetHouse(PlanetEnu.Mars) == House.Twelfth)
@@ -73,7 +73,7 @@ namespace HoroCalc202x
 						if (GetPlanetSign(PlanetEnu.Mars) == Sign.Taurus
 							|| GetPlanetSign(PlanetEnu.Mars) == Sign.Libra)
 						{
-							IsPositionCancelled = true;
+							cancelled = true;
 						}
 					}
 					if (GetPlanetHouse(PlanetEnu.Mars) == House.Seventh)
@@ -81,7 +81,7 @@ namespace HoroCalc202x
 						if (GetPlanetSign(PlanetEnu.Mars) == Sign.Cancer
 							|| GetPlanetSign(PlanetEnu.Mars) == Sign.Capricorn)
 						{
-							IsPositionCancelled = true;
+							cancelled = true;
 						}
 					}
 					if (GetPlanetHouse(PlanetEnu.Mars) == House.Eighth)
@@ -89,60 +89,60 @@ namespace HoroCalc202x
 						if (GetPlanetSign(PlanetEnu.Mars) == Sign.Sagittarius
 							|| GetPlanetSign(PlanetEnu.Mars) == Sign.Pisces)
 						{
-							IsPositionCancelled = true;
+							cancelled = true;
 						}
 					}
 					if (GetPlanetSign(PlanetEnu.Ascendant) == Sign.Leo
 						|| GetPlanetSign(PlanetEnu.Ascendant) == Sign.Cancer)
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (GetPlanetSign(PlanetEnu.Ascendant) == Sign.Aquarius)
 					{
 						if (GetPlanetHouse(PlanetEnu.Mars) == House.Fourth
 							|| GetPlanetHouse(PlanetEnu.Mars) == House.Eighth)
 						{
-							IsPositionCancelled = true;
+							cancelled = true;
 						}
 					}
 					if (GetPlanetHouse(PlanetEnu.Jupiter) == House.First
 					|| GetPlanetHouse(PlanetEnu.Venus) == House.First)
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Mars)
 						|| IsPlanetAspecting(PlanetEnu.Moon, PlanetEnu.Mars))
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Jupiter)
 						|| GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Moon))
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Mars)
 					|| IsPlanetAspecting(PlanetEnu.Mercury, PlanetEnu.Mars)
 					|| IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Mars)
 					|| IsPlanetAspecting(PlanetEnu.Rahu, PlanetEnu.Mars))
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 					if (GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Sun)
 						|| GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Mercury)
 						|| GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Saturn)
 						|| GetPlanetSign(PlanetEnu.Mars) == GetPlanetSign(PlanetEnu.Rahu))
 					{
-						IsPositionCancelled = true;
+						cancelled = true;
 					}
 				}
 				// Cancellations only count when Mars is in a Manglik house; otherwise the result
 				// is NotPresent whatever the flag holds.
-				if (!IsPositionCorrect)
+				if (!manglik)
 				{
 					return Manglik.NotPresent;
 
 				}
-				else if (IsPositionCorrect && IsPositionCancelled)
+				else if (manglik && cancelled)
 				{
 					return Manglik.Cancelled;
 				}
@@ -615,9 +615,8 @@ namespace HoroCalc202x
 			/// </summary>
 			public List<PlanetEnu> GetPlanetsInTrikona(bool IncludeUraNepPlu)
 			{
-				//initial value
 				List<PlanetEnu> _pls = new List<PlanetEnu>();
-				PlanetEnu MaxPlanetValue = PlanetEnu.Pluto;//initial value
+				PlanetEnu MaxPlanetValue = PlanetEnu.Pluto;
 				if (!IncludeUraNepPlu)
 				{
 					MaxPlanetValue = PlanetEnu.Ketu;
@@ -650,11 +649,9 @@ namespace HoroCalc202x
 			/// </summary>
 			public Chogadia GetChogadia()
 			{
-				//Day
 				Daily _d = new Daily(this);
-				double _babyborn = _d.GetChogadiaSpan(1);
-				//Else Part Of Duration
-				double _hrsLeftForOtherPeriods = (24 - _babyborn * 8) / 8;
+				double daySpan = _d.GetChogadiaSpan(1);
+				double nightSpan = (24 - daySpan * 8) / 8;
 				var _bt = CalcBase.BirthDetails.GetBirthDate();
 				double _bornTime = _bt.Hour + _bt.Minute / 60.0;
 				// Each period runs from its start to start plus span, both ends inclusive, so on a
@@ -663,7 +660,7 @@ namespace HoroCalc202x
 				{
 					var _periodName = Daily.GetChogadiaName(x, _bt.DayOfWeek);
 					var _periodStart = _d.GetChogadiaStart(x);
-					var _periodEnd = _periodStart + (x <= 8 ? _babyborn : _hrsLeftForOtherPeriods);
+					var _periodEnd = _periodStart + (x <= 8 ? daySpan : nightSpan);
 					if (_bornTime >= _periodStart && _bornTime <= _periodEnd)
 					{
 						return _periodName;
@@ -677,18 +674,16 @@ namespace HoroCalc202x
 			/// </summary>
 			public Hora GetHora()
 			{
-				//Day
 				Daily _d = new Daily(this);
-				double _babyborn = _d.GetHoraSpan(1);
-				//Else Part Of Duration
-				double _hrsLeftForOtherPeriods = (24 - _babyborn * 12) / 12;
+				double daySpan = _d.GetHoraSpan(1);
+				double nightSpan = (24 - daySpan * 12) / 12;
 				var _bt = CalcBase.BirthDetails.GetBirthDate();
 				double _bornTime = _bt.Hour + _bt.Minute / 60.0;
 				for (int x = 1; x <= 24; x++)
 				{
 					var _periodName = Daily.GetHoraName(x, _bt.DayOfWeek);
 					var _periodStart = _d.GetHoraStart(x);
-					var _periodEnd = _periodStart + (x <= 12 ? _babyborn : _hrsLeftForOtherPeriods);
+					var _periodEnd = _periodStart + (x <= 12 ? daySpan : nightSpan);
 					if (_bornTime >= _periodStart && _bornTime <= _periodEnd)
 					{
 						return _periodName;
@@ -725,11 +720,11 @@ namespace HoroCalc202x
 				}
 				return (House)houseNumber;
 			}
-			public List<PlanetEnu> GetAllPlanets(bool incuranepplu = false)
+			public List<PlanetEnu> GetAllPlanets(bool includeUraNepPlu = false)
 			{
 				PlanetEnu maxPlanet = PlanetEnu.Ketu;
 				List<PlanetEnu> _pl = new List<PlanetEnu>();
-				if (incuranepplu)
+				if (includeUraNepPlu)
 				{
 					maxPlanet = PlanetEnu.Pluto;
 				}
@@ -745,16 +740,16 @@ namespace HoroCalc202x
 			/// </summary>
 			public List<PlanetEnu> GetPlanetsWithAPlanet(PlanetEnu pl)
 			{
-				List<PlanetEnu> _and = new List<PlanetEnu>();
-				House _hm = this.GetPlanetHouse(pl);
+				List<PlanetEnu> companions = new List<PlanetEnu>();
+				House planetHouse = this.GetPlanetHouse(pl);
 				foreach (var p in GetAllPlanets(true))
 				{
-					if (p != pl && this.GetPlanetHouse(p) == _hm)
+					if (p != pl && this.GetPlanetHouse(p) == planetHouse)
 					{
-						_and.Add(p);
+						companions.Add(p);
 					}
 				}
-				return _and;
+				return companions;
 			}
 			/// <summary>
 			/// SignNo is the sign number 1 to 12. A planet without a case here, or a non-matching
@@ -828,9 +823,9 @@ namespace HoroCalc202x
 				House _h = GetPlanetHouse(plnt);
 				PlanetEnu p;
 				bool _f = false;
-				// Only enum values from Sun up to 9 are compared; planets beyond that value are
+				// Only enum values from Sun up to Ketu are compared; planets beyond that value are
 				// never counted.
-				for (p = PlanetEnu.Sun; (int)p <= 9; p++)
+				for (p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
 				{
 					if (p != plnt && _h == GetPlanetHouse(p))
 					{

@@ -472,7 +472,6 @@ namespace HoroCalc202x
                         }
                     }  // 2nd house
 
-                    // 12th house
                     if (GetPlanetHouse(CalcManager.PlanetEnu.Mars)
                         == CalcManager.House.Twelfth)
                     {
@@ -486,7 +485,6 @@ namespace HoroCalc202x
                         }
                     }  // 12th house
 
-                    // 7th house
                     if (GetPlanetHouse(CalcManager.PlanetEnu.Mars)
                         == CalcManager.House.Seventh)
                     {
@@ -501,7 +499,6 @@ namespace HoroCalc202x
                         }
                     }  // 7th house
 
-                    // 8th house
                     if (GetPlanetHouse(CalcManager.PlanetEnu.Mars)
                         == CalcManager.House.Eighth)
                     {

@@ -111,12 +111,12 @@ namespace HoroCalc202x
             /// </summary>
             public PlanetEnu GetNakshatraLord(Nakshatras NakshatraNum)
             {
-                int tVal = Convert.ToInt32(NakshatraNum);
+                int lordIndex = Convert.ToInt32(NakshatraNum);
                 // Values of 0 or below skip the loop and fall through to Ascendant, which serves
                 // as the "no lord" marker.
-                while (tVal > 9)
-                    tVal -= 9;
-                switch (tVal)
+                while (lordIndex > 9)
+                    lordIndex -= 9;
+                switch (lordIndex)
                 {
                     case 1:
                         return PlanetEnu.Ketu;
@@ -139,9 +139,9 @@ namespace HoroCalc202x
                 }
                 return PlanetEnu.Ascendant;
             }
-            public string ConvertVasyaToText(Vasya Vasy)
+            public string ConvertVasyaToText(Vasya vasya)
             {
-                switch (Vasy)
+                switch (vasya)
                 {
                     case Vasya.Chatuspad:
                         return "CHATUSPAD";
@@ -269,7 +269,7 @@ namespace HoroCalc202x
             /// </summary>
             public DirRetro GetPlanetDirection(PlanetEnu plName)
             {
-                if (plName == 0)
+                if (plName == PlanetEnu.Ascendant)
                 {
                     // Builds a separate calculation for the same birth data, so the chart held in
                     // CalcBase keeps its own time.
@@ -328,12 +328,12 @@ namespace HoroCalc202x
             {
                 // Takes the fractional part from the number's string form and scales it to
                 // minutes.
-                double tDeg = Functions.STRFract(Degree.ToString());
-                tDeg = tDeg * 60;
-                double bTemp = Functions.STRFract(tDeg.ToString());
+                double minutes = Functions.STRFract(Degree.ToString());
+                minutes = minutes * 60;
+                double seconds = Functions.STRFract(minutes.ToString());
                 // Seconds are rounded by Convert.ToInt32, while degrees and minutes are truncated.
-                bTemp = Convert.ToInt32(bTemp * 60);
-                return "" + ((int)Degree).ToString() + ":" + ((int)tDeg).ToString() + ":" + ((int)bTemp).ToString();
+                seconds = Convert.ToInt32(seconds * 60);
+                return ((int)Degree).ToString() + ":" + ((int)minutes).ToString() + ":" + ((int)seconds).ToString();
             }
             /// <summary>
             /// Returns the quarter (1 to 4) within a mansion. Each mansion spans 360/27 ≈ 13.333°,
@@ -370,32 +370,32 @@ namespace HoroCalc202x
                 if (new System.Collections.Generic.List<Nakshatras>()
                 { Nakshatras.Abhijit, Nakshatras.Shravana, Nakshatras.Uttarashada }.Contains(tNaks))
                 {
-                    double addVal = 0;
+                    double span = 0;
                     if (tNaks == Nakshatras.Abhijit)
                     {
-                        addVal = 4.2222222222000032;
+                        span = 4.2222222222000032;
                         nakVal -= 276.66666666670000;
                     }
                     else if (tNaks == Nakshatras.Uttarashada)
                     {
-                        addVal = 10.000000000000000;
+                        span = 10.000000000000000;
                         nakVal -= 266.66666666670000;
                     }
                     else if (tNaks == Nakshatras.Shravana)
                     {
-                        addVal = 12.444444444430019;
+                        span = 12.444444444430019;
                         nakVal -= 280.88888888890000;
                     }
                     // Quarter width is a quarter of the span. With a span of 10, for instance,
                     // each quarter is 2.5, so an offset of 6 falls in quarter 3.
-                    double quarVal = addVal / 4;
-                    if (nakVal <= quarVal * 1)
+                    double quarterSpan = span / 4;
+                    if (nakVal <= quarterSpan * 1)
                         return 1;
-                    if (nakVal <= quarVal * 2)
+                    if (nakVal <= quarterSpan * 2)
                         return 2;
-                    if (nakVal <= quarVal * 3)
+                    if (nakVal <= quarterSpan * 3)
                         return 3;
-                    if (nakVal <= quarVal * 4)
+                    if (nakVal <= quarterSpan * 4)
                         return 4;
                 }
                 else
@@ -479,7 +479,7 @@ namespace HoroCalc202x
             /// is used. The house is counted from the given ascendant sign, in the same way as
             /// GetPlanetHouse. Any planet not listed gives the default House.
             /// </summary>
-            public House GetDefaultHouseLordshipForPlanet(PlanetEnu pl, Sign Asc)
+            public House GetDefaultHouseLordshipForPlanet(PlanetEnu pl, Sign ascSign)
             {
                 Sign plOwnSign;
                 switch (pl)
@@ -532,7 +532,6 @@ namespace HoroCalc202x
                     default:
                         return default(House);
                 }
-                Sign ascSign = Asc;
                 // The +1 makes the ascendant sign the first house, and Expunger12 is relied on to
                 // bring negative differences into range.
                 return (House)Functions.Expunger12(((int)plOwnSign - (int)ascSign + 1));
