@@ -265,25 +265,25 @@ namespace HoroCalc202x
         /// </summary>
         public bool IsKetuInCaptureHouse(Mode mode)
         {
-            CalcManager.House rahuHouse = basic.GetPlanetHouse(CalcManager.PlanetEnu.Ketu);
+            CalcManager.House ketuHouse = basic.GetPlanetHouse(CalcManager.PlanetEnu.Ketu);
 
-            if (rahuHouse == CalcManager.House.First && (mode == Mode.Mind || mode == Mode.Body))
+            if (ketuHouse == CalcManager.House.First && (mode == Mode.Mind || mode == Mode.Body))
             {
                 return true;
             }
-            if (rahuHouse == CalcManager.House.Eleventh && mode == Mode.Income)
+            if (ketuHouse == CalcManager.House.Eleventh && mode == Mode.Income)
             {
                 return true;
             }
-            if (rahuHouse == CalcManager.House.Fifth && mode == Mode.Child)
+            if (ketuHouse == CalcManager.House.Fifth && mode == Mode.Child)
             {
                 return true;
             }
-            if (rahuHouse == CalcManager.House.Ninth && mode == Mode.Luck)
+            if (ketuHouse == CalcManager.House.Ninth && mode == Mode.Luck)
             {
                 return true;
             }
-            if (rahuHouse == CalcManager.House.Seventh && mode == Mode.Family)
+            if (ketuHouse == CalcManager.House.Seventh && mode == Mode.Family)
             {
                 return true;
             }
@@ -294,9 +294,9 @@ namespace HoroCalc202x
         /// Picks the sign-based gem, then, if checkRahuKetu is set, lets a node in the area's house
         /// replace it.
         /// </summary>
-        public Gem GetGemstone (Gemstone.Mode mode, bool checkRahuKetu)
+        public Gem GetGemstone (Mode mode, bool checkRahuKetu)
         {
-            Gemstone.Gem gem;
+            Gem gem;
 
             
 

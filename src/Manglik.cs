@@ -98,13 +98,10 @@ namespace HoroCalc202x
         }
         public bool IsManglikNavamsha()
         {
-            // Despite its name, moonNavamshaRashi holds the ascendant's navamsha sign, so the
-            // navamsha test counts from the ascendant and not from the Moon.
-            Sign moonNavamshaRashi = basic.GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Ascendant);
-            PlanetEnu marsPlanet = PlanetEnu.Mars;
+            Sign ascNavamshaSign = basic.GetSodashVargaRashi(Shodashvarga.Navamsha, PlanetEnu.Ascendant);
             // The navamsha count runs forward from the ascendant's navamsha sign to Mars's, wrapped
             // by Functions.Expunger12.
-            int count=(int)Functions.Expunger12((int)(basic.GetSodashVargaRashi(Shodashvarga.Navamsha,marsPlanet)-moonNavamshaRashi)+1);
+            int count=(int)Functions.Expunger12((basic.GetSodashVargaRashi(Shodashvarga.Navamsha,PlanetEnu.Mars)-ascNavamshaSign)+1);
             // North and South differ only in the first entry of the house list: North uses 1, 4,
             // 7, 8, 12 and South uses 2, 4, 7, 8, 12. Any other mode falls through and returns
             // false.
@@ -195,14 +192,12 @@ namespace HoroCalc202x
             }
             if(basic.GetPlanetHouse(PlanetEnu.Venus)==House.Seventh)
             {
+                comb = new Combination()
                 {
-                    comb = new Combination()
-                    {
-                        Description = "Venus is in seventh house.",
-                        Code = "VENIN7"
-                    };
-                    combinations.Add(comb);
-                }
+                    Description = "Venus is in seventh house.",
+                    Code = "VENIN7"
+                };
+                combinations.Add(comb);
             }
             // In the code, the numbers after SIGN are sign positions counted from Aries: 1, 8 and
             // 10 here stand for Aries, Scorpio and Capricorn.

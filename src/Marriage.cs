@@ -40,7 +40,7 @@ namespace HoroCalc202x
         private Marriage.Nadi _NadiKuta;
         private Marriage.Vedha _VedhaKuta;
         private Marriage.Rajju _RajjuKuta;
-        private Marriage.Mahen _MahendraKuta;
+        private Marriage.Mahendra _MahendraKuta;
         private Marriage.StreeDeergha _StreeDeerghaKuta;
         private CalcManager.Manglik _ManglikBoy;
         private CalcManager.Manglik _ManglikGirl;
@@ -55,84 +55,84 @@ namespace HoroCalc202x
             get;
             set;
         }
-        public HoroCalc202x.Marriage.Varna VarnaKuta
+        public Varna VarnaKuta
         {
             get
             {
                 return this._VarnaKuta;
             }
         }
-        public HoroCalc202x.Marriage.Vashya VashyaKuta
+        public Vashya VashyaKuta
         {
             get
             {
                 return this._VashyaKuta;
             }
         }
-        public HoroCalc202x.Marriage.Tara TaraKuta
+        public Tara TaraKuta
         {
             get
             {
                 return this._TaraKuta;
             }
         }
-        public HoroCalc202x.Marriage.Yoni YoniKuta
+        public Yoni YoniKuta
         {
             get
             {
                 return this._YoniKuta;
             }
         }
-        public HoroCalc202x.Marriage.GrahaMaitri GrahaMaitriKuta
+        public GrahaMaitri GrahaMaitriKuta
         {
             get
             {
                 return this._GrahaMaitriKuta;
             }
         }
-        public HoroCalc202x.Marriage.Gana GanaKuta
+        public Gana GanaKuta
         {
             get
             {
                 return this._GanaKuta;
             }
         }
-        public HoroCalc202x.Marriage.Rasi RasiKuta
+        public Rasi RasiKuta
         {
             get
             {
                 return this._RasiKuta;
             }
         }
-        public HoroCalc202x.Marriage.Nadi NadiKuta
+        public Nadi NadiKuta
         {
             get
             {
                 return this._NadiKuta;
             }
         }
-        public HoroCalc202x.Marriage.Rajju RajjuKuta
+        public Rajju RajjuKuta
         {
             get
             {
                 return this._RajjuKuta;
             }
         }
-        public HoroCalc202x.Marriage.Mahen MahendraKuta
+        public Mahendra MahendraKuta
         {
             get
             {
                 return this._MahendraKuta;
             }
         }
-        public HoroCalc202x.Marriage.StreeDeergha StreeDeerghaKuta
+        public StreeDeergha StreeDeerghaKuta
         {
             get
             {
                 return this._StreeDeerghaKuta;
             }
         }
-        public HoroCalc202x.Marriage.Vedha VedhaKuta
+        public Vedha VedhaKuta
         {
             get
             {
@@ -188,18 +188,18 @@ namespace HoroCalc202x
         /// </summary>
         public void Compute()
         {
-            this._VarnaKuta = new HoroCalc202x.Marriage.Varna(this.Boy, this.Girl);
-            this._VashyaKuta = new HoroCalc202x.Marriage.Vashya(this.Boy, this.Girl);
-            this._TaraKuta = new HoroCalc202x.Marriage.Tara(this.Boy, this.Girl);
-            this._YoniKuta = new HoroCalc202x.Marriage.Yoni(this.Boy, this.Girl);
-            this._GrahaMaitriKuta = new HoroCalc202x.Marriage.GrahaMaitri(this.Boy, this.Girl);
-            this._GanaKuta = new HoroCalc202x.Marriage.Gana(this.Boy, this.Girl);
-            this._RasiKuta = new HoroCalc202x.Marriage.Rasi(this.Boy, this.Girl);
-            this._NadiKuta = new HoroCalc202x.Marriage.Nadi(this.Boy, this.Girl);
-            this._RajjuKuta = new HoroCalc202x.Marriage.Rajju(this.Boy, this.Girl);
-            this._MahendraKuta = new HoroCalc202x.Marriage.Mahen(this.Boy, this.Girl);
-            this._StreeDeerghaKuta = new HoroCalc202x.Marriage.StreeDeergha(this.Boy, this.Girl);
-            this._VedhaKuta = new HoroCalc202x.Marriage.Vedha(this.Boy, this.Girl);
+            this._VarnaKuta = new Varna(this.Boy, this.Girl);
+            this._VashyaKuta = new Vashya(this.Boy, this.Girl);
+            this._TaraKuta = new Tara(this.Boy, this.Girl);
+            this._YoniKuta = new Yoni(this.Boy, this.Girl);
+            this._GrahaMaitriKuta = new GrahaMaitri(this.Boy, this.Girl);
+            this._GanaKuta = new Gana(this.Boy, this.Girl);
+            this._RasiKuta = new Rasi(this.Boy, this.Girl);
+            this._NadiKuta = new Nadi(this.Boy, this.Girl);
+            this._RajjuKuta = new Rajju(this.Boy, this.Girl);
+            this._MahendraKuta = new Mahendra(this.Boy, this.Girl);
+            this._StreeDeerghaKuta = new StreeDeergha(this.Boy, this.Girl);
+            this._VedhaKuta = new Vedha(this.Boy, this.Girl);
             // Only the eight classic factors are summed here, so Total runs from 0 to 36
             // (1+2+3+4+5+6+7+8). Rajju, Mahendra, StreeDeergha and Vedha are computed and exposed
             // but never added, so changing their scores leaves Total unchanged.
@@ -310,7 +310,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 1.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -474,8 +474,6 @@ namespace HoroCalc202x
                         }
                     }
                 }
-                this._Boy = this.BasicBoy.Vasya;
-                this._Girl = this.BasicGirl.Vasya;
             }
             public CalcManager.Vasya Boy
             {
@@ -509,7 +507,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 2.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -543,47 +541,47 @@ namespace HoroCalc202x
                 // reduced into the nine-step cycle. For example, boy 10 and girl 3 gives 10-3+1 =
                 // 8, and 8 % 9 = 8. A remainder of 0 stands for the ninth step, so the result lies
                 // in 1..9.
-                int num = 0;
-                int num2 = 0;
-                int num3 = (int)this.BasicBoy.Nakshatra;
-                int value = (int)this.BasicGirl.Nakshatra;
-                if (num3 >= value)
+                int boyTara = 0;
+                int girlTara = 0;
+                int boyNak = (int)this.BasicBoy.Nakshatra;
+                int girlNak = (int)this.BasicGirl.Nakshatra;
+                if (boyNak >= girlNak)
                 {
-                    num = num3 - value + 1;
+                    boyTara = boyNak - girlNak + 1;
                 }
                 else
                 {
-                    num = num3 + 9 - value + 1;
+                    boyTara = boyNak + 9 - girlNak + 1;
                 }
                 // In C#, % keeps the sign of the left operand, so a negative count from the wrap
                 // branch stays negative here. ExpungeCustom then reduces it.
-                num %= 9;
-                if (num == 0)
+                boyTara %= 9;
+                if (boyTara == 0)
                 {
-                    num = 9;
+                    boyTara = 9;
                 }
-                num = (int)Functions.ExpungeCustom((double)num, 9.0);
+                boyTara = (int)Functions.ExpungeCustom(boyTara, 9.0);
                 // The cast depends on CalcManager.Tara numbering its steps to match this count.
-                this._Boy = (CalcManager.Tara)num;
-                if (value >= num3)
+                this._Boy = (CalcManager.Tara)boyTara;
+                if (girlNak >= boyNak)
                 {
-                    num2 = value - num3 + 1;
+                    girlTara = girlNak - boyNak + 1;
                 }
                 else
                 {
-                    num2 = value + 9 - num3 + 1;
+                    girlTara = girlNak + 9 - boyNak + 1;
                 }
-                num2 %= 9;
-                if (num2 == 0)
+                girlTara %= 9;
+                if (girlTara == 0)
                 {
-                    num2 = 9;
+                    girlTara = 9;
                 }
-                num2 = (int)Functions.ExpungeCustom((double)num2, 9.0);
-                this._Girl = (CalcManager.Tara)num2;
+                girlTara = (int)Functions.ExpungeCustom(girlTara, 9.0);
+                this._Girl = (CalcManager.Tara)girlTara;
                 // Either count landing on 3, 5 or 7 halves the score to 1.5. The boy's count is
                 // checked only when the girl's count did not already do so, so one bad count is
                 // enough.
-                if (num2 == 3 || num2 == 5 || num2 == 7)
+                if (girlTara == 3 || girlTara == 5 || girlTara == 7)
                 {
                     this._Score = 1.5;
                 }
@@ -593,7 +591,7 @@ namespace HoroCalc202x
                 }
                 if (this._Score != 1.5)
                 {
-                    if (num == 3 || num == 5 || num == 7)
+                    if (boyTara == 3 || boyTara == 5 || boyTara == 7)
                     {
                         this._Score = 1.5;
                     }
@@ -636,7 +634,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 3.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -919,7 +917,7 @@ namespace HoroCalc202x
                 // table and throw.
                 int index = (int)this.BasicBoy.GetYoniGroup(this.BasicBoy.Nakshatra) - 1;
                 int index2 = (int)this.BasicGirl.GetYoniGroup(this.BasicGirl.Nakshatra) - 1;
-                this._Score = (double)this.YoniScore[index][index2];
+                this._Score = this.YoniScore[index][index2];
             }
             public CalcManager.Yoni Boy
             {
@@ -953,7 +951,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 4.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1102,7 +1100,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 5.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1207,7 +1205,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 6.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1465,7 +1463,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 7.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1538,7 +1536,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 8.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1611,12 +1609,12 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 1.0;
+                    return _MAXSCORE;
                 }
             }
         }
 
-        public class Mahen : Marriage.IGuna
+        public class Mahendra : Marriage.IGuna
         {
             private CalcManager.MarriageKutas _Type;
             private double _Score;
@@ -1633,7 +1631,7 @@ namespace HoroCalc202x
                 get;
                 set;
             }
-            public Mahen(CalcManager.BasicAstroFactors boyPl, CalcManager.BasicAstroFactors girlPl)
+            public Mahendra(CalcManager.BasicAstroFactors boyPl, CalcManager.BasicAstroFactors girlPl)
             {
                 this.BasicBoy = boyPl;
                 this.BasicGirl = girlPl;
@@ -1697,7 +1695,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 1.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1782,7 +1780,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 1.0;
+                    return _MAXSCORE;
                 }
             }
         }
@@ -1817,13 +1815,11 @@ namespace HoroCalc202x
                 this._Type = CalcManager.MarriageKutas.Vedha;
                 // Vedha is mutual, so each pair is matched in either order: "1-18" and "18-1" both
                 // hit.
-                string text = "1-18|2-17|3-16|4-15|6-22|7-21|8-20|9-19|10-27|11-26|12-25|13-24|5-23";
-                // The trailing empty string only forces string concatenation; the key is plain
-                // numbers like "4-15".
-                string str = (int)this.Boy + "-" + (int)this.Girl + "";
+                string vedhaPairs = "1-18|2-17|3-16|4-15|6-22|7-21|8-20|9-19|10-27|11-26|12-25|13-24|5-23";
+                string pairKey = (int)this.Boy + "-" + (int)this.Girl;
                 // Wrapping both the list and the key in '|' anchors the match to whole pairs.
                 // Without it, "1-1" would match inside "11-18".
-                if (!("|" + text + "|").Contains("|" + str + "|") && !("|" + text + "|").Contains("|" + (int)this.Girl + "-" + (int)this.Boy + "|"))
+                if (!("|" + vedhaPairs + "|").Contains("|" + pairKey + "|") && !("|" + vedhaPairs + "|").Contains("|" + (int)this.Girl + "-" + (int)this.Boy + "|"))
                 {
                     this._Score = 1.0;
                     return;
@@ -1862,7 +1858,7 @@ namespace HoroCalc202x
             {
                 get
                 {
-                    return 1.0;
+                    return _MAXSCORE;
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace HoroCalc202x
             Neutral = 2,
             Enemies = 3,
         }
-        #region Golden Dragon
+        #region Number compatibility
         /// <summary>
         /// The table is not symmetric, so argument order matters: (2, 8) gives Enemies but (8, 2)
         /// gives Neutral, and (1, 5) gives Enemies but (5, 1) gives Neutral.
