@@ -145,9 +145,9 @@ namespace HoroCalc202x
             _TotalRupa = new Dictionary<PlanetEnu, double>();
 
             SthanaBala bal;
-            // Iterates enum values from Sun up to 7, which assumes the seven planets occupy
-            // consecutive values ending at 7.
-            for (int pl = (int)PlanetEnu.Sun; pl <= 7; pl++)
+            // Iterates enum values from Sun up to the Moon, which assumes the seven planets occupy
+            // consecutive values ending at the Moon.
+            for (int pl = (int)PlanetEnu.Sun; pl <= (int)PlanetEnu.Moon; pl++)
             {
                 bal = ComputeSthana((PlanetEnu)pl);
                 _Sthana.Add((PlanetEnu)pl, bal);
@@ -193,7 +193,7 @@ namespace HoroCalc202x
         {
             double asu_sun = 0.0;
             double asu_moon = 0.0;
-            double kala_bala = 0.0;
+            double motionalStrength = 0.0;
             asu_sun = Functions.Expunger360<double>(Basics.GetPlanetPos(PlanetEnu.Sun) + 90 + Basics.GetPlanetPos(PlanetEnu.Ayanamsh));
             if (asu_sun > 180)
                 asu_sun = 360 - asu_sun;
@@ -204,12 +204,12 @@ namespace HoroCalc202x
                 asu_moon = 360 - asu_moon;
             asu_moon = asu_moon / 3;
 
-            if (pl == PlanetEnu.Sun) { kala_bala = asu_sun; }
-            else if (pl == PlanetEnu.Moon) { kala_bala = asu_moon; }
-            else { kala_bala = GetChesta(pl); }
+            if (pl == PlanetEnu.Sun) { motionalStrength = asu_sun; }
+            else if (pl == PlanetEnu.Moon) { motionalStrength = asu_moon; }
+            else { motionalStrength = GetChesta(pl); }
 
 
-            return Math.Sqrt((60.0 - this.GetSthana(pl).Uccha) * (60.0 - kala_bala));
+            return Math.Sqrt((60.0 - this.GetSthana(pl).Uccha) * (60.0 - motionalStrength));
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace HoroCalc202x
         /// <summary>
         /// Same ratio for positional strength. A planet outside the switch divides by 0.0.
         /// </summary>
-        public double GetPartofMinSthana(PlanetEnu pl)
+        public double GetPartOfMinSthana(PlanetEnu pl)
         {
             double min_reqd = 0.0;
             switch (pl)
@@ -326,7 +326,7 @@ namespace HoroCalc202x
         public int GetPlanetRank(PlanetEnu pl)
         {
             int pl_rank = 1;
-            for (var i = PlanetEnu.Sun; (int)i <= 7; i++)
+            for (var i = PlanetEnu.Sun; i <= PlanetEnu.Moon; i++)
             {
                 if (i != pl)
                 {
@@ -398,23 +398,22 @@ namespace HoroCalc202x
         /// </summary>
         private double ComputeDrik(CalcManager.PlanetEnu pl)
         {
-            double dristi_mana = 0.0;
             double d_per_s = 0.0;
             double d_per_v = 0.0;
             double d_mul = 0.0;
             double d_ksha = 0.0;
-            bool moon_moon_five;
+            bool mercuryIsBenefic;
             int[] benefics = new int[5];
             int[] malefics = new int[6];
 
             SetDrikBala();
-            var mo_mo = IsCondBenefic(PlanetEnu.Moon);
-            moon_moon_five = IsCondBenefic(PlanetEnu.Mercury);
+            var moonIsBenefic = IsCondBenefic(PlanetEnu.Moon);
+            mercuryIsBenefic = IsCondBenefic(PlanetEnu.Mercury);
 
             // The four branches are exclusive and set the benefic and malefic index lists by
             // whether the Moon and Mercury count as benefic. Slot 0 is never used, and unfilled
             // slots stay 0, which points at the zero row and column of the tables.
-            if (mo_mo && moon_moon_five)
+            if (moonIsBenefic && mercuryIsBenefic)
             {
                 benefics[1] = 7;
                 benefics[2] = 2;
@@ -424,7 +423,7 @@ namespace HoroCalc202x
                 malefics[2] = 4;
                 malefics[3] = 6;
             }
-            if ((mo_mo == false) && moon_moon_five)
+            if ((moonIsBenefic == false) && mercuryIsBenefic)
             {
                 benefics[1] = 2;
                 benefics[2] = 5;
@@ -434,7 +433,7 @@ namespace HoroCalc202x
                 malefics[3] = 6;
                 malefics[4] = 7;
             }
-            if (mo_mo && (moon_moon_five == false))
+            if (moonIsBenefic && (mercuryIsBenefic == false))
             {
                 benefics[1] = 7;
                 benefics[2] = 5;
@@ -444,7 +443,7 @@ namespace HoroCalc202x
                 malefics[3] = 6;
                 malefics[4] = 2;
             }
-            if ((mo_mo == false) && (moon_moon_five == false))
+            if ((moonIsBenefic == false) && (mercuryIsBenefic == false))
             {
                 benefics[1] = 5;
                 benefics[2] = 3;
@@ -479,9 +478,7 @@ namespace HoroCalc202x
                 int pl2 = malefics[u];
                 d_mul += _VisheshDrishtiMana[pl1, pl2];
             }
-            dristi_mana = (d_per_s + d_per_v - (d_ksha + d_mul)) / 4;
-
-            return dristi_mana;
+            return (d_per_s + d_per_v - (d_ksha + d_mul)) / 4;
         }
 
         /// <summary>
@@ -563,17 +560,17 @@ namespace HoroCalc202x
                     if (per <= 30 || per >= 300)
                         _DrishtiMana[i, j] = 0;
                     else if (per > 30 && per <= 60)
-                        _DrishtiMana[i, j] = (per - 30) / (double)2;
+                        _DrishtiMana[i, j] = (per - 30) / 2;
                     else if (per > 60 && per <= 90)
-                        _DrishtiMana[i, j] = (double)(15 + (per - 60));
+                        _DrishtiMana[i, j] = 15 + (per - 60);
                     else if (per > 90 && per <= 120)
-                        _DrishtiMana[i, j] = ((120 - per) / (double)2) + 30;
+                        _DrishtiMana[i, j] = ((120 - per) / 2) + 30;
                     else if (per > 120 && per <= 150)
-                        _DrishtiMana[i, j] = (double)(150 - per);
+                        _DrishtiMana[i, j] = 150 - per;
                     else if (per > 150 && per <= 180)
-                        _DrishtiMana[i, j] = (per - 150) * (double)2;
+                        _DrishtiMana[i, j] = (per - 150) * 2;
                     else if (per > 180 && per <= 300)
-                        _DrishtiMana[i, j] = (300 - per) / (double)2;
+                        _DrishtiMana[i, j] = (300 - per) / 2;
                 }
             }
             for (var i = 1; i <= 7; i++)
@@ -644,13 +641,13 @@ namespace HoroCalc202x
         /// </summary>
         private double GetChestaKendra(PlanetEnu pl)
         {
-            double mean_long, chanchala;
-            double baba = GetChestaInterval();
-            double shighrocchaa = GetSheegrocchaOfPlanets(baba, pl);
-            double pollthiika_mean = GetMeanLongiOfPlanet(baba, pl);
-            chanchala = Basics.GetPlanetPos(pl);
-            mean_long = (pollthiika_mean + chanchala) / 2;
-            return Functions.Expunger360<double>(shighrocchaa - mean_long);
+            double avgLong, trueLong;
+            double days = GetChestaInterval();
+            double shighrocchaa = GetSheegrocchaOfPlanets(days, pl);
+            double meanLong = GetMeanLongiOfPlanet(days, pl);
+            trueLong = Basics.GetPlanetPos(pl);
+            avgLong = (meanLong + trueLong) / 2;
+            return Functions.Expunger360<double>(shighrocchaa - avgLong);
 
         }
 
@@ -661,52 +658,52 @@ namespace HoroCalc202x
         /// 3, 4, 5 and 6, and the remaining 0.7 day is added as 0.7 times the one-day motion in row
         /// 1, column 1.
         /// </summary>
-        private double GetMeanLongiOfPlanet(double dblVal, PlanetEnu pl)
+        private double GetMeanLongiOfPlanet(double days, PlanetEnu pl)
         {
-            double Centuries, Units;
-            int dblG = 0;
-            int dblB = 0;
-            int dblTen = 0;
-            int dblTh = 0;
-            int dblYeer = 0;
+            double remainder, dayFraction;
+            int tenThousands = 0;
+            int thousands = 0;
+            int hundreds = 0;
+            int tens = 0;
+            int units = 0;
 
-            // A value of 100000 or more gives dblG of 10 or above, past the ten rows of every
+            // A value of 100000 or more gives tenThousands of 10 or above, past the ten rows of every
             // table, and throws IndexOutOfRangeException. A negative value leaves every digit at 0
-            // and Units negative, so the one-day motion is extrapolated backwards.
-            Centuries = dblVal;
-            if (Centuries >= 10000)
+            // and dayFraction negative, so the one-day motion is extrapolated backwards.
+            remainder = days;
+            if (remainder >= 10000)
             {
-                dblG = (int)(Centuries / 10000.0);
-                Centuries = Centuries - (dblG * 10000);
+                tenThousands = (int)(remainder / 10000.0);
+                remainder = remainder - (tenThousands * 10000);
             }
-            if (Centuries >= 1000)
+            if (remainder >= 1000)
             {
-                dblB = (int)(Centuries / 1000.0);
-                Centuries = Centuries - (dblB * 1000);
+                thousands = (int)(remainder / 1000.0);
+                remainder = remainder - (thousands * 1000);
             }
-            if (Centuries >= 100)
+            if (remainder >= 100)
             {
-                dblTen = (int)(Centuries / 100.0);
-                Centuries = Centuries - (dblTen * 100);
+                hundreds = (int)(remainder / 100.0);
+                remainder = remainder - (hundreds * 100);
             }
-            if (Centuries >= 10)
+            if (remainder >= 10)
             {
-                dblTh = (int)(Centuries / 10.0);
-                Centuries = Centuries - (dblTh * 10);
+                tens = (int)(remainder / 10.0);
+                remainder = remainder - (tens * 10);
             }
             // Uses a strict ">" while the sheeghrocca version uses ">=". A remainder of exactly 1
-            // therefore leaves dblYeer at 0 and Units at 1, which adds the same one-day motion
+            // therefore leaves units at 0 and dayFraction at 1, which adds the same one-day motion
             // either way.
-            if (Centuries > 1)
+            if (remainder > 1)
             {
-                dblYeer = (int)Math.Floor(Centuries);
+                units = (int)Math.Floor(remainder);
 
             }
-            if (dblTh > 9)
+            if (tens > 9)
             {
-                dblTh = 9;
+                tens = 9;
             }
-            Units = (Centuries - dblYeer);
+            dayFraction = (remainder - units);
             switch (pl)
             {
                 case PlanetEnu.Sun:
@@ -715,22 +712,22 @@ namespace HoroCalc202x
                     {
                         // The inner wrap keeps the summed table motion in 0..360 before the fixed
                         // offset is added. The outer wrap normalises the final longitude.
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_SunMeanMotion[dblG, 5] + _SunMeanMotion[dblB, 4] + _SunMeanMotion[dblTen, 3] + _SunMeanMotion[dblTh, 2] + _SunMeanMotion[dblYeer, 1] + (_SunMeanMotion[1, 1] * Units)) + (double)257.4568);
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_SunMeanMotion[tenThousands, 5] + _SunMeanMotion[thousands, 4] + _SunMeanMotion[hundreds, 3] + _SunMeanMotion[tens, 2] + _SunMeanMotion[units, 1] + (_SunMeanMotion[1, 1] * dayFraction)) + 257.4568);
                     }
                 case PlanetEnu.Jupiter:
                     {
                         // Jupiter and Saturn also add a term that grows with the birth year
                         // counted from 1900, so the same day count gives a slightly different
                         // longitude in other years.
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_JupMeanMotion[dblG, 5] + (_JupMeanMotion[dblB, 4]) + (_JupMeanMotion[dblTen, 3]) + (_JupMeanMotion[dblTh, 2]) + (_JupMeanMotion[dblYeer, 1]) + (_JupMeanMotion[1, 1] * Units)) + (double)220.04 - (double)3.33 - (double)0.0067 * (birthDate.Year - 1900));
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_JupMeanMotion[tenThousands, 5] + (_JupMeanMotion[thousands, 4]) + (_JupMeanMotion[hundreds, 3]) + (_JupMeanMotion[tens, 2]) + (_JupMeanMotion[units, 1]) + (_JupMeanMotion[1, 1] * dayFraction)) + 220.04 - 3.33 - 0.0067 * (birthDate.Year - 1900));
                     }
                 case PlanetEnu.Mars:
                     {
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_MarsMeanMotion[dblG, 5] + (_MarsMeanMotion[dblB, 4]) + (_MarsMeanMotion[dblTen, 3]) + (_MarsMeanMotion[dblTh, 2]) + (_MarsMeanMotion[dblYeer, 1]) + (_MarsMeanMotion[1, 1] * Units)) + (double)270.22);
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_MarsMeanMotion[tenThousands, 5] + (_MarsMeanMotion[thousands, 4]) + (_MarsMeanMotion[hundreds, 3]) + (_MarsMeanMotion[tens, 2]) + (_MarsMeanMotion[units, 1]) + (_MarsMeanMotion[1, 1] * dayFraction)) + 270.22);
                     }
                 case PlanetEnu.Saturn:
                     {
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_SatMeanMotion[dblG, 5] + (_SatMeanMotion[dblB, 4]) + (_SatMeanMotion[dblTen, 3]) + (_SatMeanMotion[dblTh, 2]) + (_SatMeanMotion[dblYeer, 1]) + (_SatMeanMotion[1, 1] * Units)) + 236.74 + 5.0 + 0.001 * (birthDate.Year - 1900));
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_SatMeanMotion[tenThousands, 5] + (_SatMeanMotion[thousands, 4]) + (_SatMeanMotion[hundreds, 3]) + (_SatMeanMotion[tens, 2]) + (_SatMeanMotion[units, 1]) + (_SatMeanMotion[1, 1] * dayFraction)) + 236.74 + 5.0 + 0.001 * (birthDate.Year - 1900));
                     }
 
                 default:
@@ -740,50 +737,48 @@ namespace HoroCalc202x
 
         /// <summary>
         /// Uses the same digit decomposition as GetMeanLongiOfPlanet, but indexes the Mercury and
-        /// Venus sheeghrocca tables. tempVal keeps the undivided input for the Sun call.
+        /// Venus sheeghrocca tables. The Sun call takes the undivided day count.
         /// </summary>
-        private double GetSheegrocchaOfPlanets(double dblValue, PlanetEnu pl)
+        private double GetSheegrocchaOfPlanets(double days, PlanetEnu pl)
         {
-            double Centuries;
-            double tempVal = 0.0;
-            int dblG = 0;
-            int dblB = 0;
-            int dblTen = 0;
-            int dblTh = 0;
-            int dblMonths = 0;
-            Centuries = dblValue;
-            tempVal = dblValue;
-            if (Centuries >= 10000)
+            double remainder;
+            int tenThousands = 0;
+            int thousands = 0;
+            int hundreds = 0;
+            int tens = 0;
+            int units = 0;
+            remainder = days;
+            if (remainder >= 10000)
             {
-                dblG = (int)(Centuries / 10000.0);
-                Centuries = Centuries - (dblG * 10000);
+                tenThousands = (int)(remainder / 10000.0);
+                remainder = remainder - (tenThousands * 10000);
             }
-            if (Centuries >= 1000)
+            if (remainder >= 1000)
             {
-                dblB = (int)(Centuries / 1000.0);
-                Centuries = Centuries - (dblB * 1000);
+                thousands = (int)(remainder / 1000.0);
+                remainder = remainder - (thousands * 1000);
             }
 
 
-            if (Centuries >= 100)
+            if (remainder >= 100)
             {
-                dblTen = (int)(Centuries / 100.0);
-                Centuries = Centuries - (dblTen * 100);
+                hundreds = (int)(remainder / 100.0);
+                remainder = remainder - (hundreds * 100);
             }
-            if (Centuries >= 10)
+            if (remainder >= 10)
             {
-                dblTh = (int)(Centuries / 10.0);
-                Centuries = Centuries - (dblTh * 10);
+                tens = (int)(remainder / 10.0);
+                remainder = remainder - (tens * 10);
             }
-            if (Centuries >= 1)
+            if (remainder >= 1)
             {
-                dblMonths = (int)Math.Floor(Centuries);
+                units = (int)Math.Floor(remainder);
             }
-            if (dblTh > 9)
+            if (tens > 9)
             {
-                dblTh = 9;
+                tens = 9;
             }
-            double Units = Centuries - dblMonths;
+            double dayFraction = remainder - units;
             switch (pl)
             {
                 case PlanetEnu.Mars:
@@ -792,15 +787,15 @@ namespace HoroCalc202x
                     {
                         // Mars, Jupiter and Saturn use the Sun's mean longitude as their
                         // sheeghrocca. Mercury and Venus have their own tables.
-                        return GetMeanLongiOfPlanet(tempVal, PlanetEnu.Sun);
+                        return GetMeanLongiOfPlanet(days, PlanetEnu.Sun);
                     }
                 case PlanetEnu.Mercury:
                     {
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_MerSheegroccha[dblG, 5] + (_MerSheegroccha[dblB, 4]) + (_MerSheegroccha[dblTen, 3]) + (_MerSheegroccha[dblTh, 2]) + (_MerSheegroccha[dblMonths, 1]) + (_MerSheegroccha[1, 1] * Units)) + (double)164 + 6.67 - 0.00133 * (birthDate.Year - 1900));
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_MerSheegroccha[tenThousands, 5] + (_MerSheegroccha[thousands, 4]) + (_MerSheegroccha[hundreds, 3]) + (_MerSheegroccha[tens, 2]) + (_MerSheegroccha[units, 1]) + (_MerSheegroccha[1, 1] * dayFraction)) + 164 + 6.67 - 0.00133 * (birthDate.Year - 1900));
                     }
                 case PlanetEnu.Venus:
                     {
-                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_VenSheegroccha[dblG, 5] + (_VenSheegroccha[dblB, 4]) + (_VenSheegroccha[dblTen, 3]) + (_VenSheegroccha[dblTh, 2]) + (_VenSheegroccha[dblMonths, 1]) + (_VenSheegroccha[1, 1] * Units)) + 328.51 - 5.00 - 0.0001 * (birthDate.Year - 1900));
+                        return Functions.Expunger360<double>(Functions.Expunger360<double>(_VenSheegroccha[tenThousands, 5] + (_VenSheegroccha[thousands, 4]) + (_VenSheegroccha[hundreds, 3]) + (_VenSheegroccha[tens, 2]) + (_VenSheegroccha[units, 1]) + (_VenSheegroccha[1, 1] * dayFraction)) + 328.51 - 5.00 - 0.0001 * (birthDate.Year - 1900));
                     }
 
                 default:
@@ -838,8 +833,7 @@ namespace HoroCalc202x
             double dblTMonth = time / 24;
             // Subtract(...).Days is 0 on 1 January, so the "- 1" makes that day -1. For example, 1
             // February gives 31 - 1 = 30.
-            double dblTDays = (birthDate.Year - 1900) * 365.2564 + (birthDate.Subtract(new DateTime(birthDate.Year, 1, 1)).Days - 1) + dblTMonth;
-            return ((double)dblTDays);
+            return (birthDate.Year - 1900) * Functions.YEARSPAN + (birthDate.Subtract(new DateTime(birthDate.Year, 1, 1)).Days - 1) + dblTMonth;
 
         }
 
@@ -930,8 +924,8 @@ namespace HoroCalc202x
         private double ComputeKaalaYuddha(PlanetEnu pl, KaalaBala kaala)
         {
             int i;
-            bool isReApp = false;
-            PlanetEnu pll = PlanetEnu.Ascendant;
+            bool inWar = false;
+            PlanetEnu opponent = PlanetEnu.Ascendant;
             // The Sun and the Moon return early, which also keeps GetBimbaPariman's 0 for them out
             // of the division.
             if (pl == PlanetEnu.Sun || pl == PlanetEnu.Moon)
@@ -942,21 +936,21 @@ namespace HoroCalc202x
             {
                 if (i != (int)pl && Math.Abs(Basics.GetPlanetPos(pl) - Basics.GetPlanetPos((PlanetEnu)i)) <= 1.0)
                 {
-                    isReApp = true;
-                    pll = (PlanetEnu)i;
+                    inWar = true;
+                    opponent = (PlanetEnu)i;
                 }
             }
 
             double q1, q2, diff;
-            if (isReApp)
+            if (inWar)
             {
                 // q1 and q2 sum the same components for both planets, except ayana and war
                 // strength. The result is only the correction |q1 - q2| / bimba.
                 q1 = kaala.Natonnat + kaala.Paksha + kaala.Tribhag + kaala.Varsha + kaala.Maasa + kaala.Vaara + kaala.Hora + ComputeSthana(pl).Total + ComputeDig(pl);
-                q2 = ComputeKaalaNatonnat(pll) + ComputeKaalaPaksha(pll) + ComputeKaalaTribhag(pll) + ComputeKaalaVarsha(pll) + ComputeKaalaMaasa(pll) + ComputeKaalaVaara(pll) + ComputeKaalaHora(pll) + ComputeSthana(pll).Total + ComputeDig(pll);
+                q2 = ComputeKaalaNatonnat(opponent) + ComputeKaalaPaksha(opponent) + ComputeKaalaTribhag(opponent) + ComputeKaalaVarsha(opponent) + ComputeKaalaMaasa(opponent) + ComputeKaalaVaara(opponent) + ComputeKaalaHora(opponent) + ComputeSthana(opponent).Total + ComputeDig(opponent);
 
                 var pos = Basics.GetPlanetPos(pl);
-                var pos2 = Basics.GetPlanetPos(pll);
+                var pos2 = Basics.GetPlanetPos(opponent);
 
                 if (pos < pos2)
                 {
@@ -999,7 +993,7 @@ namespace HoroCalc202x
             {
                 return 45;
             }
-            else return (double)0;
+            else return 0;
         }
 
         /// <summary>
@@ -1069,8 +1063,8 @@ namespace HoroCalc202x
             double dh = Functions.MinToDec(Basics.GetDayDuration());
             double nd = Functions.MinToDec(Basics.GetNightDuration());
             double birth = Functions.MinToDec(birthDate.Hour + birthDate.Minute / 100.0);
-            double rasi = Functions.MinToDec(sunrise.Hour + sunrise.Minute / 100.0);
-            double pras = Functions.MinToDec(sunset.Hour + sunset.Minute / 100.0);
+            double sunriseMin = Functions.MinToDec(sunrise.Hour + sunrise.Minute / 100.0);
+            double sunsetMin = Functions.MinToDec(sunset.Hour + sunset.Minute / 100.0);
             double dh3;
             if (Basics.IsDayBirth())
             {
@@ -1083,28 +1077,28 @@ namespace HoroCalc202x
             Tribhaga tip = 0;
             if (Basics.IsDayBirth())
             {
-                if ((birth > rasi) & (birth <= (rasi + dh3)))
+                if ((birth > sunriseMin) & (birth <= (sunriseMin + dh3)))
                 {
                     tip = Tribhaga.Aadi;
                 }
-                else if ((birth > (rasi + dh3)) & (birth <= rasi + 2 * dh3))
+                else if ((birth > (sunriseMin + dh3)) & (birth <= sunriseMin + 2 * dh3))
                 {
                     tip = Tribhaga.Madhya;
                 }
-                else if ((birth > (rasi + 2 * dh3)) & (birth <= pras))
+                else if ((birth > (sunriseMin + 2 * dh3)) & (birth <= sunsetMin))
                 {
                     tip = Tribhaga.Anta;
                 }
             }
-            else if ((birth > pras) & (birth <= (pras + dh3)))
+            else if ((birth > sunsetMin) & (birth <= (sunsetMin + dh3)))
             {
                 tip = Tribhaga.Aadi;
             }
-            else if ((birth > (pras + dh3)) & (birth <= (pras + 2 * dh3)))
+            else if ((birth > (sunsetMin + dh3)) & (birth <= (sunsetMin + 2 * dh3)))
             {
                 tip = Tribhaga.Madhya;
             }
-            else if ((birth > pras + 2 * dh3) & (birth <= rasi))
+            else if ((birth > sunsetMin + 2 * dh3) & (birth <= sunriseMin))
             {
                 tip = Tribhaga.Anta;
             }
@@ -1127,16 +1121,16 @@ namespace HoroCalc202x
                 if (pl == PlanetEnu.Moon || pl == PlanetEnu.Mercury || pl == PlanetEnu.Jupiter || pl == PlanetEnu.Venus)
                     retVal = 60;
                 else
-                    retVal = (double)0;
+                    retVal = 0;
             }
-            else if (asu == (double)0)
+            else if (asu == 0)
             {
                 if (pl == PlanetEnu.Moon || pl == PlanetEnu.Mercury || pl == PlanetEnu.Jupiter || pl == PlanetEnu.Venus)
                     retVal = 0;
                 else
                     retVal = 60;
             }
-            else if (asu > (double)0 && asu < 180)
+            else if (asu > 0 && asu < 180)
             {
                 if (pl == PlanetEnu.Moon || pl == PlanetEnu.Mercury || pl == PlanetEnu.Jupiter || pl == PlanetEnu.Venus)
                     retVal = asu / 3;
@@ -1154,49 +1148,49 @@ namespace HoroCalc202x
         }
 
         /// <summary>
-        /// pap rises 5 per hour from 0 at hour 0 to 60 at hour 12, then falls back. For example,
-        /// 15:00 gives 60 - 3 * 5 = 45. Sun, Venus and Jupiter take pap; Mars, Saturn and the Moon
-        /// take 60 - pap; Mercury always gets 60.
+        /// diurnalStrength rises 5 per hour from 0 at hour 0 to 60 at hour 12, then falls back. For example,
+        /// 15:00 gives 60 - 3 * 5 = 45. Sun, Venus and Jupiter take diurnalStrength; Mars, Saturn and the Moon
+        /// take 60 - diurnalStrength; Mercury always gets 60.
         /// </summary>
         private double ComputeKaalaNatonnat(PlanetEnu pl)
         {
-            double yog, dyot;
-            double pun = 0;
-            double pap = 0;
-            yog = Basics.CalcBase.BirthDetails.LongDeg + Basics.CalcBase.BirthDetails.LongMT / 100.0;
-            dyot = (double)Functions.MinToDec(birthDate.Hour + birthDate.Minute / 100.0);
-            double dels = (Functions.MinToDec(Basics.GetLTCorrection())) / 60.0;
+            double longitude, birthMinutes;
+            double localTime = 0;
+            double diurnalStrength = 0;
+            longitude = Basics.CalcBase.BirthDetails.LongDeg + Basics.CalcBase.BirthDetails.LongMT / 100.0;
+            birthMinutes = Functions.MinToDec(birthDate.Hour + birthDate.Minute / 100.0);
+            double ltCorrection = (Functions.MinToDec(Basics.GetLTCorrection())) / 60.0;
 
-            // With a longitude of 0 or below, neither branch runs, pun stays 0 and pap is 0.
-            if (yog >= 82.5)
-                pun = (dyot + dels);
-            else if (yog > 0 && yog < 82.5)
-                pun = (dyot - dels);
+            // With a longitude of 0 or below, neither branch runs, localTime stays 0 and diurnalStrength is 0.
+            if (longitude >= 82.5)
+                localTime = (birthMinutes + ltCorrection);
+            else if (longitude > 0 && longitude < 82.5)
+                localTime = (birthMinutes - ltCorrection);
 
-            pun = Functions.DecToMin(pun);
-            if (pun == 12)
-                pap = 60;
-            else if (pun == 0)
-                pap = 0;
-            else if (pun > 12 && pun < 24)
-                pap = 60 - ((pun - 12) * 5);
-            else if (pun > 0 && pun < 12)
-                pap = (pun * 5);
+            localTime = Functions.DecToMin(localTime);
+            if (localTime == 12)
+                diurnalStrength = 60;
+            else if (localTime == 0)
+                diurnalStrength = 0;
+            else if (localTime > 12 && localTime < 24)
+                diurnalStrength = 60 - ((localTime - 12) * 5);
+            else if (localTime > 0 && localTime < 12)
+                diurnalStrength = (localTime * 5);
 
             switch (pl)
             {
                 case PlanetEnu.Sun:
                 case PlanetEnu.Venus:
                 case PlanetEnu.Jupiter:
-                    return Math.Round(pap, 2);
+                    return Math.Round(diurnalStrength, 2);
                 case PlanetEnu.Mars:
                 case PlanetEnu.Saturn:
                 case PlanetEnu.Moon:
-                    return Math.Round(60 - pap, 2);
+                    return Math.Round(60 - diurnalStrength, 2);
                 case PlanetEnu.Mercury:
                     return 60;
             }
-            return (double)0;
+            return 0;
         }
 
         /// <summary>
@@ -1206,33 +1200,33 @@ namespace HoroCalc202x
         /// </summary>
         private double ComputeKaalaHora(PlanetEnu pl)
         {
-            double depart;
+            double minutesPerHora;
             int hora;
             PlanetEnu ruler;
-            int total2 = 0;
+            int dayLordOffset = 0;
             DateTime sunrise = Basics.SunriseTime;
-            double gatyaPras = sunrise.Hour + sunrise.Minute / 100.0;
-            double gatyaParaam = birthDate.Hour + birthDate.Minute / 100.0;
+            double sunriseTime = sunrise.Hour + sunrise.Minute / 100.0;
+            double birthTime = birthDate.Hour + birthDate.Minute / 100.0;
 
-            ruler = Basics.GetWeekdayLord(birthDate.DayOfWeek);                        //counted from sunrisetime(gatyaPras),
-            depart = 24 * 60 / 24;                                                      //so one hora is 60 minutes past gatyaPras.
-            hora = (int)Math.Floor((Functions.MinToDec(gatyaParaam) - Functions.MinToDec(gatyaPras)) / depart) + 1;
+            ruler = Basics.GetWeekdayLord(birthDate.DayOfWeek);
+            minutesPerHora = 24 * 60 / 24;
+            hora = (int)Math.Floor((Functions.MinToDec(birthTime) - Functions.MinToDec(sunriseTime)) / minutesPerHora) + 1;
             hora = (int)Functions.Expunger<int>(hora, 7);
             for (int i = 1; i <= 7; i++)
             {
-                if (HoraBalaConst[i] == ruler)            //counted with horas in relation to the extended list, and not in 
-                { total2 = i; break; }                    //RP. Hence the correction.
+                if (HoraBalaConst[i] == ruler)
+                { dayLordOffset = i; break; }
             }
             // Makes the day lord's own position an offset of 0, so the first hora after sunrise
             // maps back to the day lord.
-            total2 -= 1;
-            hora = (int)Functions.Expunger<int>(hora + (total2), 7);
+            dayLordOffset -= 1;
+            hora = (int)Functions.Expunger<int>(hora + (dayLordOffset), 7);
 
             if (HoraBalaConst[hora] == pl)
-            { return (double)60; }
+            { return 60; }
 
             else
-                return (double)0;
+                return 0;
         }
 
         /// <summary>
@@ -1281,10 +1275,10 @@ namespace HoroCalc202x
         /// </summary>
         private double ComputeDig(PlanetEnu pl)
         {
-            double d4 = Basics.CalcBase.GetBhavaMidDeg(0);
-            double d7 = Basics.CalcBase.GetBhavaMidDeg(3);
-            double d10 = Basics.CalcBase.GetBhavaMidDeg(6);
-            double d1 = Basics.CalcBase.GetBhavaMidDeg(9);
+            double house1Mid = Basics.CalcBase.GetBhavaMidDeg(0);
+            double house4Mid = Basics.CalcBase.GetBhavaMidDeg(3);
+            double house7Mid = Basics.CalcBase.GetBhavaMidDeg(6);
+            double house10Mid = Basics.CalcBase.GetBhavaMidDeg(9);
             double pl_1 = Basics.GetPlanetPos(pl);
             double dig_bala = 0.0;
 
@@ -1292,48 +1286,48 @@ namespace HoroCalc202x
             {
                 case PlanetEnu.Sun:
                 case PlanetEnu.Mars:
-                    if ((int)pl_1 == (int)d1)
+                    if ((int)pl_1 == (int)house10Mid)
                         dig_bala = 60;
-                    else if (Functions.Expunger360<double>(pl_1 - d1) <= 180)
-                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - d1)) / 3);
-                    else if (Functions.Expunger360<double>(pl_1 - d7) <= 180)
-                        dig_bala = ((Functions.Expunger360<double>(pl_1 - d7)) / 3);
-                    else if ((int)pl_1 == (int)d7)
+                    else if (Functions.Expunger360<double>(pl_1 - house10Mid) <= 180)
+                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - house10Mid)) / 3);
+                    else if (Functions.Expunger360<double>(pl_1 - house4Mid) <= 180)
+                        dig_bala = ((Functions.Expunger360<double>(pl_1 - house4Mid)) / 3);
+                    else if ((int)pl_1 == (int)house4Mid)
                         dig_bala = 0;
                     break;
 
                 case PlanetEnu.Mercury:
                 case PlanetEnu.Jupiter:
-                    if ((int)pl_1 == (int)d4)
+                    if ((int)pl_1 == (int)house1Mid)
                         dig_bala = 60;
-                    else if (Functions.Expunger360<double>(pl_1 - d4) <= 180)
-                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - d4)) / 3);
-                    else if (Functions.Expunger360<double>(pl_1 - d10) <= 180)
-                        dig_bala = ((Functions.Expunger360<double>(pl_1 - d10)) / 3);
-                    else if ((int)pl_1 == (int)d10)
+                    else if (Functions.Expunger360<double>(pl_1 - house1Mid) <= 180)
+                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - house1Mid)) / 3);
+                    else if (Functions.Expunger360<double>(pl_1 - house7Mid) <= 180)
+                        dig_bala = ((Functions.Expunger360<double>(pl_1 - house7Mid)) / 3);
+                    else if ((int)pl_1 == (int)house7Mid)
                         dig_bala = 0;
                     break;
 
                 case PlanetEnu.Venus:
                 case PlanetEnu.Moon:
-                    if ((int)pl_1 == (int)d7)
+                    if ((int)pl_1 == (int)house4Mid)
                         dig_bala = 60;
-                    else if (Functions.Expunger360<double>(pl_1 - d7) <= 180)
-                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - d7)) / 3);
-                    else if (Functions.Expunger360<double>(pl_1 - d1) <= 180)
-                        dig_bala = ((Functions.Expunger360<double>(pl_1 - d1)) / 3);
-                    else if ((int)pl_1 == (int)d1)
+                    else if (Functions.Expunger360<double>(pl_1 - house4Mid) <= 180)
+                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - house4Mid)) / 3);
+                    else if (Functions.Expunger360<double>(pl_1 - house10Mid) <= 180)
+                        dig_bala = ((Functions.Expunger360<double>(pl_1 - house10Mid)) / 3);
+                    else if ((int)pl_1 == (int)house10Mid)
                         dig_bala = 0;
                     break;
 
                 case PlanetEnu.Saturn:
-                    if ((int)pl_1 == (int)d10)
+                    if ((int)pl_1 == (int)house7Mid)
                         dig_bala = 60;
-                    else if (Functions.Expunger360<double>(pl_1 - d10) <= 180)
-                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - d10)) / 3);
-                    else if (Functions.Expunger360<double>(pl_1 - d4) <= 180)
-                        dig_bala = ((Functions.Expunger360<double>(pl_1 - d4)) / 3);
-                    else if ((int)pl_1 == (int)d4)
+                    else if (Functions.Expunger360<double>(pl_1 - house7Mid) <= 180)
+                        dig_bala = 60 - ((Functions.Expunger360<double>(pl_1 - house7Mid)) / 3);
+                    else if (Functions.Expunger360<double>(pl_1 - house1Mid) <= 180)
+                        dig_bala = ((Functions.Expunger360<double>(pl_1 - house1Mid)) / 3);
+                    else if ((int)pl_1 == (int)house1Mid)
                         dig_bala = 0;
                     break;
                 default: dig_bala = 0; break;
@@ -1379,24 +1373,24 @@ namespace HoroCalc202x
                 if ((int)pl_1 == s1)
                     uccha = 60;
                 else if (pl_1 > s1 && pl_1 <= 360)
-                    uccha = 60 - ((pl_1 - s1) * 60 / (double)180);
+                    uccha = 60 - ((pl_1 - s1) * 60 / 180);
                 else if ((int)pl_1 == s2)
                     uccha = 0;
                 else if (pl_1 >= s2 && pl_1 <= s1)
-                    uccha = 60 - ((s1 - pl_1) * 60 / (double)180);
+                    uccha = 60 - ((s1 - pl_1) * 60 / 180);
                 else if ((pl_1 >= 0 && pl_1 <= s1))
-                    uccha = ((s2 - pl_1) * 60 / (double)180);
+                    uccha = ((s2 - pl_1) * 60 / 180);
             }
             else if ((int)pl_1 == s1)
                 uccha = 60;
             else if (pl_1 >= s1 && pl_1 <= s2)
-                uccha = ((s2 - pl_1) * 60 / (double)180);
+                uccha = ((s2 - pl_1) * 60 / 180);
             else if (pl_1 >= s2 && pl_1 <= 360)
-                uccha = 60 - ((360 + s1 - pl_1) * 60 / (double)180);
+                uccha = 60 - ((360 + s1 - pl_1) * 60 / 180);
             else if ((int)pl_1 == s2)
                 uccha = 0;
             else if (pl_1 >= 0 && pl_1 <= s1)
-                uccha = 60 - ((s1 - pl_1) * 60 / (double)180);
+                uccha = 60 - ((s1 - pl_1) * 60 / 180);
             return uccha;
         }
 
@@ -1525,25 +1519,25 @@ namespace HoroCalc202x
         /// </summary>
         private double ComputeDrekkana(PlanetEnu pl)
         {
-            double kshm = Basics.GetPlanetKrishamsha(pl);
+            double degreeInSign = Basics.GetPlanetKrishamsha(pl);
             double res = 0.0;
             if (Basics.GetPlanetGender(pl) == CalcManager.Gender.Male)
             {
-                if (kshm >= 0 && kshm < 10)
+                if (degreeInSign >= 0 && degreeInSign < 10)
                 {
                     res = 15;
                 }
             }
             else if (Basics.GetPlanetGender(pl) == CalcManager.Gender.Female)
             {
-                if (kshm >= 20 && kshm < 30)
+                if (degreeInSign >= 20 && degreeInSign < 30)
                 {
                     res = 15;
                 }
             }
             else if (Basics.GetPlanetGender(pl) == CalcManager.Gender.Neutral)
             {
-                if (kshm >= 10 && kshm < 20)
+                if (degreeInSign >= 10 && degreeInSign < 20)
                 {
                     res = 15;
                 }

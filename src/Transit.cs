@@ -121,14 +121,14 @@ namespace HoroCalc202x
 
         /// <summary>
         /// Per-body step tuning. AverageSpeed and MaxSpeed are minutes of time per degree of
-        /// motion, not degrees per day. ActuaSpeedDistance is the remaining distance in degrees
+        /// motion, not degrees per day. ActualSpeedDistance is the remaining distance in degrees
         /// below which the live speed is used instead.
         /// </summary>
         private struct PlanetSpeedType
         {
             public double AverageSpeed;
             public double MaxSpeed;
-            public double ActuaSpeedDistance;
+            public double ActualSpeedDistance;
         }
 
         /// <summary>
@@ -137,80 +137,80 @@ namespace HoroCalc202x
         /// </summary>
         private static PlanetSpeedType PlanetSpeed(PlanetEnu PlanetName)
         {
-            var Returner = new PlanetSpeedType();
-            Returner.ActuaSpeedDistance = 0;
-            Returner.AverageSpeed = 0.0;
-            Returner.MaxSpeed = 0.0;
+            var result = new PlanetSpeedType();
+            result.ActualSpeedDistance = 0;
+            result.AverageSpeed = 0.0;
+            result.MaxSpeed = 0.0;
 
             switch (PlanetName)
             {
                 case PlanetEnu.Ascendant:
-                    Returner.AverageSpeed = 3.5;
-                    Returner.MaxSpeed = 5.0;
-                    Returner.ActuaSpeedDistance = 5;
+                    result.AverageSpeed = 3.5;
+                    result.MaxSpeed = 5.0;
+                    result.ActualSpeedDistance = 5;
                     break;
                 case PlanetEnu.Sun:
-                    Returner.AverageSpeed = 1450.0;
-                    Returner.MaxSpeed = 5000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 1450.0;
+                    result.MaxSpeed = 5000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Mercury:
-                    Returner.AverageSpeed = 1200.0;
-                    Returner.MaxSpeed = 5000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 1200.0;
+                    result.MaxSpeed = 5000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Venus:
-                    Returner.AverageSpeed = 1300.0;
-                    Returner.MaxSpeed = 5000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 1300.0;
+                    result.MaxSpeed = 5000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Mars:
-                    Returner.AverageSpeed = 1800.0;
-                    Returner.MaxSpeed = 8000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 1800.0;
+                    result.MaxSpeed = 8000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Jupiter:
-                    Returner.AverageSpeed = 9500.0;
-                    Returner.MaxSpeed = 50000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 9500.0;
+                    result.MaxSpeed = 50000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Saturn:
-                    Returner.AverageSpeed = 10000.0;
-                    Returner.MaxSpeed = 40000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 10000.0;
+                    result.MaxSpeed = 40000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Moon:
-                    Returner.AverageSpeed = 105.0;
-                    Returner.MaxSpeed = 300.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 105.0;
+                    result.MaxSpeed = 300.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Rahu:
-                    Returner.AverageSpeed = 23000.0;
-                    Returner.MaxSpeed = 60000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 23000.0;
+                    result.MaxSpeed = 60000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Ketu:
-                    Returner.AverageSpeed = 23000.0;
-                    Returner.MaxSpeed = 60000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 23000.0;
+                    result.MaxSpeed = 60000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Uranus:
-                    Returner.AverageSpeed = 28000.0;
-                    Returner.MaxSpeed = 60000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 28000.0;
+                    result.MaxSpeed = 60000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Neptune:
-                    Returner.AverageSpeed = 50000.0;
-                    Returner.MaxSpeed = 120000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 50000.0;
+                    result.MaxSpeed = 120000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
                 case PlanetEnu.Pluto:
-                    Returner.AverageSpeed = 50000.0;
-                    Returner.MaxSpeed = 120000.0;
-                    Returner.ActuaSpeedDistance = 30;
+                    result.AverageSpeed = 50000.0;
+                    result.MaxSpeed = 120000.0;
+                    result.ActualSpeedDistance = 30;
                     break;
             }
-            return Returner;
+            return result;
         }
 
         
@@ -248,7 +248,7 @@ namespace HoroCalc202x
                 PlSpeed = GetFactorSpeed();
             double speedCalculatedMins;
             double maxSpeed = PlanetSpeed(planet).MaxSpeed;
-            double distance = PlanetSpeed(planet).ActuaSpeedDistance;
+            double distance = PlanetSpeed(planet).ActualSpeedDistance;
 
             // GetPlanetSpeed is taken as degrees per hour here: 60 / speed gives minutes per
             // degree. A speed of 0 makes this infinity, and the MaxSpeed cap below then limits it.
@@ -335,7 +335,7 @@ namespace HoroCalc202x
             // 1.5 days.
             Factor = Difference / 60.0 * PlSpeed;
             
-            CaliberateFactor();
+            CalibrateFactor();
 
             // Rahu and Ketu move backwards, so the time step is reversed.
             if (planet == PlanetEnu.Ketu || planet == PlanetEnu.Rahu)
@@ -354,10 +354,10 @@ namespace HoroCalc202x
         /// halved. Small non-ascendant steps are pushed out to at least one minute so the search
         /// still moves.
         /// </summary>
-        public void CaliberateFactor()
+        public void CalibrateFactor()
         {
             if (planet == PlanetEnu.Ascendant)
-                CaliberateAscFactor();
+                CalibrateAscFactor();
             else
             {
                 if (LastFactor != 0)
@@ -394,7 +394,7 @@ namespace HoroCalc202x
         /// The ascendant moves about a degree every few minutes. Small factors are replaced by
         /// fixed fractional minutes in bands, while factors of 3 or more are kept as they are.
         /// </summary>
-        private void CaliberateAscFactor()
+        private void CalibrateAscFactor()
         {
             if (Math.Abs(Factor) < 0.1)
             {
